@@ -1,0 +1,10 @@
+namespace VELTEVIA.BudgetModule
+{
+    public static class BindingSourceConstants
+    {
+ 
+        public const int NumExtraMonths = 1;
+ 
+
+    }
+}

@@ -1,0 +1,18 @@
+namespace VELTEVIA.Data
+{
+	///<summary>
+	///Source of the transaction
+	///</summary>
+	public enum TransactionSource
+	{
+		///<summary>
+		///The transaction was specifically entered by the user
+		///</summary>
+		UserEntered,
+		///<summary>
+		///The transaction was imported (either from the user's bank or other financial
+		///institution or from another source)
+		///</summary>
+		Imported
+	}
+}
