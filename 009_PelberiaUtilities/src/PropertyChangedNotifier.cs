@@ -129,9 +129,9 @@ namespace Pelberia.Utilities {
 		/// <typeparam name="T"></typeparam>
 		/// <param name="underlyingProperty"></param>
 		/// <param name="newValue"></param>
-		/// <param name="propertyName"></param>
+		/// <param name="propertyName">The name of the property; left out, the name of the calling property.</param>
 		/// <returns></returns>
-		protected virtual bool AssignAndFireRef<T>(ref T underlyingProperty, T newValue, string propertyName) {
+		protected virtual bool AssignAndFireRef<T>(ref T underlyingProperty, T newValue, [CallerMemberName] string propertyName = null) {
 			bool returnResult = false;
 			// Equals cannot be called on a null value, so null is handled separately below. Both
 			// null counts as unchanged and returns false with no event.

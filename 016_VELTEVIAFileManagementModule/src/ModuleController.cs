@@ -23,7 +23,6 @@ using Pelberia.Utilities;
 using VELTEVIA.Common.Constants;
 using VELTEVIA.Common.Interfaces.Services;
 using VELTEVIA.FileManagementModule.Views;
-using Microsoft.SDK.Samples.VistaBridge.Library.Obsolete;
 using System.Security;
 using BaseSettingsService = VELTEVIA.Common.BaseSettingsService;
 using System.ComponentModel;

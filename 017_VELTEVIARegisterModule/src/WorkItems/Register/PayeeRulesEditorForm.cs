@@ -30,7 +30,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
     using VELTEVIA.CommonDataManip.Utilities.ValidationStepIntents;
     using VELTEVIA.Controls;
     using Pelberia.Drawing;
-    using Pelberia.Utilities.StringUtilities;
+    using static Pelberia.Utilities.StringUtilities;
     using DataBindingUtilities;
     using DevComponents.DotNetBar;
     using System.Runtime.CompilerServices;
