@@ -13,7 +13,6 @@ namespace VELTEVIA.ReportsModule
 {
    using VELTEVIA.ReportsModule.Constants;
    using VELTEVIA.ReportsModule.Resources;
-   using Microsoft.Practices.CompositeUI.ObjectBuilder;
    using VELTEVIA.Common.UIElements;
    using VELTEVIA.Common;
 
@@ -21,7 +20,6 @@ namespace VELTEVIA.ReportsModule
    using Microsoft.Practices.CompositeUI.Commands;
    using DevComponents.DotNetBar;
    using Microsoft.Practices.SmartClient.Library;
-   using Microsoft.Practices.SmartClient.Library.Navigation;
    using Microsoft.Practices.CompositeUI.Services;
    using System.Drawing;
    using VELTEVIA.Data;

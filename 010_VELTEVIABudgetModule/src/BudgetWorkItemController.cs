@@ -1,9 +1,7 @@
 using System;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.SmartClient.Library;
-using Microsoft.Practices.CompositeUI.Configuration;
 using Microsoft.Practices.CompositeUI.WinForms;
-using Microsoft.Practices.SmartClient.Library.Controllers;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using VELTEVIA.Common.Constants;
 using Microsoft.Practices.CompositeUI.Commands;
