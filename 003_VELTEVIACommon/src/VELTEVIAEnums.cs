@@ -7,7 +7,14 @@ namespace VELTEVIA.Common {
         /// One or two screen lines per register entry.
         /// </summary>
         OneRow,
-        TwoRows
+        TwoRows,
+        /// <summary>
+        /// The names the register and the settings use for the same two layouts.
+        /// </summary>
+        StandardOneRow = OneRow,
+        AllOnOneLine = OneRow,
+        Long = TwoRows,
+        PayeeMemoSplitOnMultipleLines = TwoRows
     }
 
     /// <summary>
@@ -18,7 +25,12 @@ namespace VELTEVIA.Common {
         /// Whether startup reopens the last file or runs the wizard.
         /// </summary>
         OpenLastOpened,
-        ShowWizard
+        ShowWizard,
+        /// <summary>
+        /// The names the file management and the settings use for the same two choices.
+        /// </summary>
+        LastOpenedFile = OpenLastOpened,
+        DoNothing = ShowWizard
     }
 
 }

@@ -3,6 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using Infragistics.Win;
+using System.Collections;
 using System.Collections.Generic;
 using Pelberia.Utilities;
 using Infragistics.Win.UltraWinEditors.UltraWinCalc;
@@ -45,7 +46,107 @@ namespace VELTEVIA.Common {
             get { return lastMousePosition; }
         }
 
+        private bool clickingOnAlreadySelectedRow;
+        /// <summary>
+        /// True while the mouse click being handled landed on a row that was already selected or active before the click.
+        /// </summary>
+        public bool ClickingOnAlreadySelectedRow {
+            get { return clickingOnAlreadySelectedRow; }
+        }
+
         public VELTEVIAGrid() {
+        }
+
+        /// <summary>
+        /// Notes whether the click lands on the row that was already selected, before the base class activates the clicked row.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e) {
+            UltraGridRow row = GetRowAtPoint(this, e.Location);
+            clickingOnAlreadySelectedRow = row != null && (row.Selected || row == this.ActiveRow);
+            base.OnMouseDown(e);
+        }
+
+        /// <summary>
+        /// Activates the add row and puts its first visible cell into edit mode.
+        /// </summary>
+        public void ActivateAddRow() {
+            ActivateAddRow(this);
+        }
+
+        /// <summary>
+        /// Activates the grid's add row and puts its first visible cell into edit mode.
+        /// </summary>
+        public static void ActivateAddRow(UltraGrid grid) {
+            UltraGridRow addRow = grid.Rows.TemplateAddRow;
+            if (addRow == null) {
+                return;
+            }
+            addRow.Activate();
+            if (grid.ActiveRow == null) {
+                return;
+            }
+            foreach (UltraGridCell cell in grid.ActiveRow.Cells) {
+                if (!cell.Column.Hidden) {
+                    grid.ActiveCell = cell;
+                    grid.PerformAction(UltraGridAction.EnterEditMode);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The top-level row that shows <paramref name="listObject"/>, or null when the list does not hold it or no row shows it.
+        /// </summary>
+        public static UltraGridRow GetRowForListObject(UltraGrid grid, object listObject, IList list) {
+            if (listObject == null || !list.Contains(listObject)) {
+                return null;
+            }
+            foreach (UltraGridRow row in grid.Rows) {
+                if (row.ListObject == listObject) {
+                    return row;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The rows that show the given transactions; transactions without a row are skipped.
+        /// </summary>
+        public static UltraGridRow[] GetRowsForTransactions(UltraGrid grid, IEnumerable transactions, IList list) {
+            List<UltraGridRow> rows = new List<UltraGridRow>();
+            foreach (object transaction in transactions) {
+                UltraGridRow row = GetRowForListObject(grid, transaction, list);
+                if (row != null) {
+                    rows.Add(row);
+                }
+            }
+            return rows.ToArray();
+        }
+
+        /// <summary>
+        /// A click on a cell with a drop-down: when the point (in the grid's co-ordinates) is on that cell, the cell goes into edit mode with its list dropped down.
+        /// </summary>
+        public static void HandleClickingOnDropDownCell(UltraGridCell cell, UltraGrid grid, Point point) {
+            UIElement element = grid.DisplayLayout.UIElement.ElementFromPoint(point);
+            if (element != null && element.GetContext(typeof(UltraGridCell)) == cell) {
+                grid.ActiveCell = cell;
+                grid.PerformAction(UltraGridAction.EnterEditModeAndDropdown);
+            }
+        }
+
+        /// <summary>
+        /// When the user picked an item from a cell's list, moves on to the next cell.
+        /// </summary>
+        public static void HandleAfterCellListCloseUp(object sender, CellEventArgs e) {
+            UltraGrid grid = sender as UltraGrid;
+            if (grid != null && e.Cell.IsInEditMode && DidDropDownCloseUpBecauseUserSelectedItem()) {
+                grid.PerformAction(UltraGridAction.NextCellByTab);
+            }
+        }
+
+        private static UltraGridRow GetRowAtPoint(UltraGrid grid, Point point) {
+            UIElement element = grid.DisplayLayout.UIElement.ElementFromPoint(point);
+            return element == null ? null : (UltraGridRow)element.GetContext(typeof(UltraGridRow));
         }
         /// <summary>
         /// Base handlers run first, then the position is stored; e.Location is relative to the

@@ -24,7 +24,6 @@ using VistaInXp;
 using System.Globalization;
 using DevComponents.DotNetBar;
 using VELTEVIA.Library;
-using DevComponents.DotNetBar.Metro;
 using VELTEVIA.BudgetModule.WorkItems.Budget;
 
 #endregion

@@ -159,6 +159,11 @@ namespace VELTEVIA.Shell
 		protected override void AfterShellCreated()
 		{
 			base.AfterShellCreated();
+			// The navigation pane site and the pane's buttons need the program's own adapters; one
+			// content work item is active at a time.
+			RootWorkItem.Services.Get<Microsoft.Practices.CompositeUI.UIElements.IUIElementAdapterFactoryCatalog>().RegisterFactory(new VELTEVIA.Common.UIElements.NavigationPaneUIAdapterFactory());
+			RootWorkItem.Services.Get<Microsoft.Practices.CompositeUI.Commands.ICommandAdapterMapService>().Register(typeof(DevComponents.DotNetBar.ButtonItem), typeof(VELTEVIA.Common.UIElements.ButtonItemCommandAdapter));
+			RootWorkItem.Services.Add<IWorkItemActivationService>(new CABUtilities.WorkItemActivationServiceEx());
 		}
 
 		/// <summary>

@@ -136,7 +136,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                             bool mouseClickDrivenStack = StackUtilities.IsCurrentStackMouseClickDriven();
                             if (mouseClickDrivenStack)
                             {
-                                EnhancedGrid.HandleClickingOnDropDownCell(cell, grid, grid.PointToClient(Control.MousePosition));
+                                VELTEVIAGrid.HandleClickingOnDropDownCell(cell, grid, grid.PointToClient(Control.MousePosition));
 
                             }
                             else
@@ -581,7 +581,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                             bool mouseClickDrivenStack = StackUtilities.IsCurrentStackMouseClickDriven();
                             if (mouseClickDrivenStack)
                             {
-                                EnhancedGrid.HandleClickingOnDropDownCell(cell, transactionGrid, transactionGrid.LastMousePosition);
+                                VELTEVIAGrid.HandleClickingOnDropDownCell(cell, transactionGrid, transactionGrid.LastMousePosition);
 
                             }
                             else

@@ -59,7 +59,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
         Payee currentPayee;
 
         private System.ComponentModel.IContainer components;
-        private EnhancedGrid transactionGrid;
+        private VELTEVIAGrid transactionGrid;
         private System.Windows.Forms.Label labelAutoFillExplain;
         private UltraCalculatorDropDown ultraCalculatorDropDown1;
         private UltraCalculatorDropDown ultraCalculatorDropDown2;
@@ -70,10 +70,10 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
         internal System.Windows.Forms.Label labelInstruction;
         private System.Windows.Forms.BindingSource stringConditionBindingSource;
         private UltraGroupBox groupBoxRenamingRules;
-        private EnhancedGrid renamingRulesGrid;
+        private VELTEVIAGrid renamingRulesGrid;
         private System.Windows.Forms.Label labelRenamingRulesExplain;
         private System.Windows.Forms.Button buttonRunRules;
-        private EnhancedGrid payeeGrid;
+        private VELTEVIAGrid payeeGrid;
         private System.Windows.Forms.Button buttonOK;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuRename;
         private System.Windows.Forms.ToolTip normalTooltip;

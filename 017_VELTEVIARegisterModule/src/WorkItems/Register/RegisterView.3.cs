@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using EnhancedGrid = VELTEVIA.Common.EnhancedGrid;
 using Image = System.Drawing.Image;
 using VELTEVIA.Common;
 using VELTEVIA.Data;
@@ -266,7 +265,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             // Double-clicking a blank row below the data starts a new transaction instead of doing
             // nothing.
             if (e.Cell.Row.IsEmptyRow)
-                EnhancedGrid.ActivateAddRow(ultraGrid1);
+                VELTEVIAGrid.ActivateAddRow(ultraGrid1);
         }
 
         private static void ultraGrid1_InitializeTemplateAddRow(object sender, InitializeTemplateAddRowEventArgs e)
@@ -780,7 +779,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                         // clicked; keyboard entry opens it straight away.
                         if (mouseDriven)
                         {
-                            EnhancedGrid.HandleClickingOnDropDownCell(activeCell, ultraGrid1, lastMousePosition);
+                            VELTEVIAGrid.HandleClickingOnDropDownCell(activeCell, ultraGrid1, lastMousePosition);
                         }
                         else
                         {

@@ -87,7 +87,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 			{
 				// Rows are looked up again from the transaction objects, since the unmatch can
 				// change which rows back them.
-				UltraGridRow[] selRows = EnhancedGrid.GetRowsForTransactions(ultraGrid1, dirtyTransactions, package.Transactions);
+				UltraGridRow[] selRows = VELTEVIAGrid.GetRowsForTransactions(ultraGrid1, dirtyTransactions, package.Transactions);
 				ultraGrid1.Selected.Rows.AddRange(selRows);
 				foreach (UltraGridRow row in selRows)
 				{
@@ -319,7 +319,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 				case Keys.N:
 					if (e.Control)
 					{
-						EnhancedGrid.ActivateAddRow(this.ultraGrid1);
+						VELTEVIAGrid.ActivateAddRow(this.ultraGrid1);
 					}
 					break;
 
@@ -726,7 +726,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 					}
 					// The row is looked up for the transaction Match returns, and that row alone
 					// is selected and made active.
-					UltraGridRow row = EnhancedGrid.GetRowForListObject(this.ultraGrid1, transaction, package.Transactions);
+					UltraGridRow row = VELTEVIAGrid.GetRowForListObject(this.ultraGrid1, transaction, package.Transactions);
 						
 					if (row != null)
 					{

@@ -754,7 +754,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                 transaction = subTransaction.ParentTransaction;
             }
 
-            UltraGridRow row = EnhancedGrid.GetRowForListObject(ultraGrid1, transaction, package.Transactions);
+            UltraGridRow row = VELTEVIAGrid.GetRowForListObject(ultraGrid1, transaction, package.Transactions);
             if (row != null)
             {                
                 row.Activate(); //select the transaction

@@ -11,7 +11,6 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
     using VELTEVIA.Common;
     using VELTEVIA.Data;
     using Infragistics.Win.UltraWinTabControl;
-    using DevComponents.DotNetBar.SuperGrid;
     using InfragisticsExtensions;
     using CustomForms;
 
@@ -71,7 +70,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             this.ultraGrid1.BeforeCellDeactivate += new System.ComponentModel.CancelEventHandler(this.ultraGrid1_BeforeCellDeactivate);
             this.ultraGrid1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ultraGrid1_MouseDown);
             this.ultraGrid1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ultraGrid1_MouseMove);
-            this.ultraGrid1.AfterCellListCloseUp += new CellEventHandler(EnhancedGrid.HandleAfterCellListCloseUp);
+            this.ultraGrid1.AfterCellListCloseUp += new CellEventHandler(VELTEVIAGrid.HandleAfterCellListCloseUp);
             this.ultraGrid1.AfterColRegionScroll += new ColScrollRegionEventHandler(ultraGrid1_AfterColRegionScroll);
             this.ultraGrid1.AfterRowRegionScroll += new RowScrollRegionEventHandler(ultraGrid1_AfterRowRegionScroll);
             this.ultraGrid1.BeforeColRegionScroll += new BeforeColRegionScrollEventHandler(ultraGrid1_BeforeColRegionScroll);

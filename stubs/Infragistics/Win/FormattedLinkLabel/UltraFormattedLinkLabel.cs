@@ -1,5 +1,5 @@
-// A plain stand-in for the Infragistics control suite, which cannot be had. It holds only the
-// members that the projects here use.
+// A plain stand-in for the Infragistics control suite, which cannot be had. Written from the
+// program's calls; it holds only the members that the projects here use.
 using System;
 using System.Net;
 using System.Text.RegularExpressions;
