@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DataBindingUtilities;
 using Equin.ApplicationFramework;
 using Pelberia;
-using VistaInXp;
 
 namespace VELTEVIA.Data {
 	/// <summary>

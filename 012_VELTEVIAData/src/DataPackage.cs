@@ -1,9 +1,6 @@
 using System;
 using VELTEVIA.Common;
-using VELTEVIA.Data.Properties;
-using VELTEVIA.Data.Serialization;
 using System.ComponentModel;
-using Utilities.Logging;
 
 namespace VELTEVIA.Data
 {

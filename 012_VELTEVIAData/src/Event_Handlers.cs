@@ -7,10 +7,6 @@ namespace VELTEVIA.Data
 	///Represents a method that is called when the current active account changes
 	///</summary>
 	public delegate void ChangedActiveAccountEventHandler(object sender, EventArgs e);
-	///<summary>
-	///Represents a method that is called when a ScheduledTransaction of some kind has occurred
-	///</summary>
-	public delegate void SchedTransactionEventHandler(object sender, EventArgs e);
 	/// <summary>
 	/// Represents a method that is called when the list of transactions changes
 	/// </summary>

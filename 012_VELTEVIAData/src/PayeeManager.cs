@@ -602,7 +602,7 @@ namespace VELTEVIA.Data {
                     if (e.PropertyDescriptor.Name != "Name") return;
                     Account changedAccount = package.Accounts[e.NewIndex];
 
-                    PropertyChangedOldValueEventArgs p = changedAccount.CurrentlyFiringPropertyChangedArgs as PropertyChangedOldValueEventArgs;
+                    PropertyChangedOldValueEventArgs p = ((INotifyExtraPropertyChangedDetails)changedAccount).CurrentlyFiringPropertyChangedArgs as PropertyChangedOldValueEventArgs;
                     if (p != null)
                     {
                         // The old transfer payee is renamed in place, keeping its transactions and

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using DataBindingUtilities;
-using VELTEVIA.Data.Serialization;
 using System.ComponentModel;
 
 

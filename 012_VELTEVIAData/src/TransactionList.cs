@@ -41,7 +41,7 @@ namespace VELTEVIA.Data
 		private Dictionary<DateTime, BindingListView<Transaction>> monthViews =
 			new Dictionary<DateTime, BindingListView<Transaction>>();
 
-		protected BindingListView<Transaction> this[DateTime month]
+		public BindingListView<Transaction> this[DateTime month]
 		{
 			get
 			{

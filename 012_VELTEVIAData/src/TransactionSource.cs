@@ -13,6 +13,12 @@ namespace VELTEVIA.Data
 		///The transaction was imported (either from the user's bank or other financial
 		///institution or from another source)
 		///</summary>
-		Imported
+		Imported,
+		///<summary>
+		///Other names the program uses for the same two sources
+		///</summary>
+		Manual = UserEntered,
+		Import = Imported,
+		Downloaded = Imported
 	}
 }

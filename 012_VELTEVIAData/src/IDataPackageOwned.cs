@@ -1,0 +1,9 @@
+namespace VELTEVIA.Data
+{
+	///<summary>
+	///Marks a list that belongs to one DataPackage
+	///</summary>
+	public interface IDataPackageOwned
+	{
+	}
+}
