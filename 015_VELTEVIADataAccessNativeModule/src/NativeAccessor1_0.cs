@@ -5,7 +5,6 @@ using VELTEVIA.DataAccess.NativeModule;
 using System.Xml.Serialization;
 using VELTEVIA.Data;
 using System.Xml;
-using Common;
 using System.IO;
 using Pelberia.Utilities;
 using VELTEVIA.Common;
