@@ -9,10 +9,7 @@ using System.Windows.Forms;
 using nsoftware.IBizOFX;
 using NLog;
 using VELTEVIA.Data;
-using VELTEVIA.DataAccess.Interfaces;
-using Taxonomy = VELTEVIA.Data.Taxonomy;
 using Pelberia.Utilities;
-using Pelberia.Utilities.Configuration;
 
 #endregion
 

@@ -244,7 +244,7 @@ namespace VELTEVIA.DataAccess.NativeModule
             string memo = bankStatement.TxMemo[idx];
             // Null is turned into an empty string so Insert below does not throw.
             if (memo == null) memo = "";
-            if (bankStatement.TxType[idx] == BankstatementTxTypes.BSTXT_CHECK)
+            if (bankStatement.TxType[idx] == BankstatementTxTypes.ttCheck)
             {
                 // The parser throws when a check transaction has no check number. The memo then
                 // stays without the "#" prefix.

@@ -2060,22 +2060,5 @@ namespace nsoftware.IBizOFX {
   
 
   #endregion
-  internal class FiprofileExtraValues : LicenseProvider {
-    public override License GetLicense(LicenseContext context, Type type, Object instance, bool allowExceptions) {
-      License lic = null;
-      // allowExceptions is cleared only after the license object is built. So the finally block
-      // throws LicenseException only when the FiprofileLicense constructor itself threw and the
-      // caller asked for exceptions. In that case the LicenseException replaces the original
-      // exception. When the caller passed false, the original exception still propagates, because
-      // the finally block adds nothing.
-      try { lic = new FiprofileLicense(context, type); allowExceptions = false; }
-      finally { if (allowExceptions) { throw new LicenseException(type); } }
-      
-      // This is reached only when construction succeeded, so lic is never null here.
-      return lic;
-    }
-  }
-  
-  internal class AboutFiprofileTypeEditor : UITypeEditor {}
 
 }
