@@ -278,8 +278,10 @@ namespace VELTEVIA.DataAccess.ExcelModule
 
 
             Row row = worksheet.Rows[rowIndex];
-            // The row is not null-checked. A missing row throws before the try, which fails the
-            // whole load.
+            // A row past the sheet's last one counts as blank, as in the 2.x importer, so the
+            // register ends by the blank count instead of failing the whole load.
+            if (row == null)
+                return null;
             Cell dateCell = row.Cells[(byte)1];
             if (dateCell != null && dateCell.Value != null) //Empty Rows are here too, so we must skip them
             {

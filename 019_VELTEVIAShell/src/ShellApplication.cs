@@ -26,7 +26,6 @@ using Pelberia.Utilities.OSUtilities;
 using Pelberia.Utilities.Win32;
 using VELTEVIA.Common;
 using VELTEVIA.Common.Constants;
-using VELTEVIA.Shell.Plugins;
 using VELTEVIA.Common.UI.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
@@ -40,7 +39,7 @@ namespace VELTEVIA.Shell
 	{
 		#region Fields
 
-		private const string LICENSE_PARAMETERS = @"<LicenseParameters><RSAKeyValue><Modulus>4p" +
+		internal const string LICENSE_PARAMETERS = @"<LicenseParameters><RSAKeyValue><Modulus>4p" +
 			@"1iNzNVTzcksY1LHLYtHRKYlMvHxvjQ/jj4E4d4PSJYwvao9IAVFeCe3Lk/YL1z9luIPrMniUOjmv6AT1khP" +
 			@"akcORknx+OPGNwM3f/fzYFrnWfLVxw77k1AK8RwERFHjL9sNvF0AXZrTwpclu+hGX0NDSZb7y947fbTI+ATy" +
 			@"wU=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue><DesignSignature>AOJGXp231pLqcf73uI" +
@@ -115,7 +114,7 @@ namespace VELTEVIA.Shell
 				// can delete the file.
 				string tempFile = Path.GetTempFileName();
 				newVersionWebClient.DownloadFileCompleted += client_DownloadFileCompleted; ;
-				newVersionWebClient.DownloadFileAsync(new Uri(currentVersionURL), tempFile, tempFile);
+				newVersionWebClient.DownloadFileAsync(new Uri(ConfigurationManager.AppSettings["CurrentVersionUrl"] ?? currentVersionURL), tempFile, tempFile);
 			}
 
 		}
