@@ -13,14 +13,16 @@ namespace VELTEVIA.Tests.Helpers
     static class Dialogs
     {
         /// <summary>
-        /// Runs <paramref name="action"/>, clicking in each dialog that shows the button named by
-        /// the next of <paramref name="buttonNames"/> (the last one again once they run out).
-        /// Returns what each dialog said: a task dialog's instruction, another form's caption.
+        /// Runs <paramref name="action"/>, answering each dialog that shows with the next of
+        /// <paramref name="answers"/>: entries "name=text" first type into that control, then a
+        /// button name is clicked (the last answer again once they run out). Returns what each
+        /// dialog said: a task dialog's instruction, another form's caption.
         /// </summary>
-        public static List<string> Answer(Action action, params string[] buttonNames)
+        public static List<string> Answer(Action action, params string[] answers)
         {
             var shown = new List<string>();
             var handled = new HashSet<Form>();
+            int next = 0;
             var timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
@@ -31,15 +33,22 @@ namespace VELTEVIA.Tests.Helpers
                 }
                 handled.Add(dialog);
                 shown.Add(dialog is InternalTaskDialog ? dialog.Controls.Find("labelInstruction", true).Single().Text : dialog.Text);
-                string name = buttonNames[Math.Min(shown.Count, buttonNames.Length) - 1];
-                Button button = dialog.Controls.Find(name, true).OfType<Button>().FirstOrDefault();
+                string answer = answers[Math.Min(next++, answers.Length - 1)];
+                while (answer.Contains("="))
+                {
+                    string[] typed = answer.Split(new[] { '=' }, 2);
+                    dialog.Controls.Find(typed[0], true).Single().Text = typed[1];
+                    answer = answers[Math.Min(next++, answers.Length - 1)];
+                }
+                Button button = dialog.Controls.Find(answer, true).OfType<Button>().FirstOrDefault();
                 if (button == null)
                 {
-                    shown.Add("no button " + name);
+                    shown.Add("no button " + answer);
                     dialog.Close();
                     return;
                 }
-                button.PerformClick();
+                // Clicked after this tick returns, so a dialog the click opens gets its own tick.
+                dialog.BeginInvoke((Action)button.PerformClick);
             };
             timer.Start();
             try
