@@ -12,7 +12,6 @@ using Microsoft.Practices.SmartClient.Library;
 
 using Microsoft.SDK.Samples.VistaBridge.Library; // for assistance with flugins and dialogs (http://msdn.microsoft.com/en-us/vistaWindowsVistaForms/default.aspx)
 using VELTEVIA.DataAccess;
-using VELTEVIA.DataAccess.Exporters;
 using VELTEVIA.FileManagementModule.Resources;
 
 using Microsoft.Practices.ObjectBuilder;
@@ -21,7 +20,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Pelberia.Utilities.Win32;
 using Pelberia.Utilities;
 using VELTEVIA.Common.Constants;
-using VELTEVIA.Common.Interfaces.Services;
 using VELTEVIA.FileManagementModule.Views;
 using System.Security;
 using BaseSettingsService = VELTEVIA.Common.BaseSettingsService;

@@ -83,6 +83,13 @@ namespace VELTEVIA.Shell
 		[EventPublication("MessageReceivedFromNewInstance", PublicationScope.Global)]
 		public event EventHandler<EventArgs<Object>> MessageReceivedFromNewInstance;
 
+		/// <summary>
+		/// Fires once the shell has loaded, so the modules handle this start's command line and
+		/// the start-up document.
+		/// </summary>
+		[EventPublication("FirstTimeAppStart", PublicationScope.Global)]
+		public event EventHandler FirstTimeAppStart;
+
 		#endregion Events
 
 		#region Constructors
@@ -482,6 +489,10 @@ namespace VELTEVIA.Shell
 			// later responses show them from the download callback instead.
 			Shell.TopMost = true;
 			this.OnShellLoaded(Shell);
+			if (FirstTimeAppStart != null)
+			{
+				FirstTimeAppStart(this, EventArgs.Empty);
+			}
 			this.ShowPopupsIfReceived();
 			lock (this)
 			{
