@@ -13,6 +13,11 @@ namespace VELTEVIA.Tests.Helpers
     static class Dialogs
     {
         /// <summary>
+        /// What the dialogs of the running <see cref="Answer"/> said so far.
+        /// </summary>
+        public static List<string> Shown { get; private set; }
+
+        /// <summary>
         /// Runs <paramref name="action"/>, answering each dialog that shows with the next of
         /// <paramref name="answers"/>: entries "name=text" first type into that control, then a
         /// button name is clicked (the last answer again once they run out). Returns what each
@@ -21,6 +26,7 @@ namespace VELTEVIA.Tests.Helpers
         public static List<string> Answer(Action action, params string[] answers)
         {
             var shown = new List<string>();
+            Shown = shown;
             var handled = new HashSet<Form>();
             int next = 0;
             var timer = new Timer { Interval = 30 };
