@@ -84,7 +84,7 @@ namespace VELTEVIA.Tests.Helpers
             {
                 if (watch.ElapsedMilliseconds > 10000)
                 {
-                    throw new TimeoutException("The program did not get there in time; open: " + string.Join(" | ", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), f => f.GetType().Name + ":" + f.Text + ":" + f.Visible)));
+                    throw new TimeoutException("The program did not get there in time; dialogs: " + (Dialogs.Shown == null ? "" : string.Join(" | ", Dialogs.Shown)) + "; open: " + string.Join(" | ", System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<Form>(Application.OpenForms), f => f.GetType().Name + ":" + f.Text + ":" + f.Visible)));
                 }
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
