@@ -33,8 +33,10 @@ namespace VELTEVIA.Tests.Helpers
             Dialogs.Answer(() =>
             {
                 program.Run();
-                var watch = Stopwatch.StartNew();
-                program.WaitFor(() => watch.ElapsedMilliseconds > 1500 && !Application.OpenForms.Cast<Form>().Any(f => f.Name == "WelcomeWizardForm"));
+                // The file module has handled this start's command line once it is no longer starting.
+                var starting = Type.GetType("VELTEVIA.FileManagementModule.ModuleController, VELTEVIA.FileManagementModule", true)
+                    .GetField("isAppStarting", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+                program.WaitFor(() => !(bool)starting.GetValue(null) && !Application.OpenForms.Cast<Form>().Any(f => f.Name == "WelcomeWizardForm"));
             }, "buttonClose");
             return program;
         }
