@@ -44,6 +44,7 @@ namespace Infragistics.Win.UltraWinGrid
         UltraGridUIElement mainElement;
         bool elementsDirty = true;
         Rectangle elementsBounds;
+        GridView view;
 
         /// <summary>Creates a grid without data.</summary>
         protected UltraGridBase()
@@ -269,10 +270,32 @@ namespace Infragistics.Win.UltraWinGrid
             this.RaiseGridEvent(GridEventId.AfterRowFilterChanged, new AfterRowFilterChangedEventArgs(column));
         }
 
-        /// <summary>The elements must be laid out again before they are next used.</summary>
+        /// <summary>The elements must be laid out again before they are next used (and the view shown again).</summary>
         internal void DirtyElements()
         {
             this.elementsDirty = true;
+            if (this.view != null)
+            {
+                this.view.ScheduleReload();
+            }
+        }
+
+        /// <summary>The control shows its rows in a hosted view (see <see cref="GridView"/>) once it has a window.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (this.view == null)
+            {
+                this.view = new GridView(this);
+                this.Controls.Add(this.view);
+            }
+            this.view.Reload();
+        }
+
+        /// <summary>The view hosted by the control; null until its window is made.</summary>
+        internal GridView View
+        {
+            get { return this.view; }
         }
 
         /// <summary>The top element, laid out for the rows and columns as they are now.</summary>
