@@ -32,7 +32,7 @@ namespace VELTEVIA.Tests.Helpers
             var timer = new Timer { Interval = 30 };
             timer.Tick += (s, e) =>
             {
-                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && !handled.Contains(f));
+                var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !f.InvokeRequired && f.Visible && f.Modal && !handled.Contains(f));
                 if (dialog == null)
                 {
                     return;
