@@ -6,7 +6,6 @@ using System.ComponentModel;
 using DataBindingUtilities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
-using Infragistics.Win.UltraWinScheduleCommon;
 using Infragistics.Win.UltraWinEditors;
 using Pelberia.Utilities;
 

@@ -73,7 +73,7 @@ namespace VELTEVIA.Tests.DataAccess
 
             var dialogs = Dialogs.Answer(() => importer.Load(package, Sample("statement.qif")), "Continue", "buttonOK", "OK");
 
-            Assert.Equal("The import was successful", dialogs.Last());
+            Assert.StartsWith("The import was successful\n", dialogs.Last());
             AssertImported(package);
         }
 

@@ -21,7 +21,7 @@ namespace VELTEVIA.Tests.Helpers
         /// Runs <paramref name="action"/>, answering each dialog that shows with the next of
         /// <paramref name="answers"/>: entries "name=text" first type into that control, then a
         /// button name is clicked (the last answer again once they run out). Returns what each
-        /// dialog said: a task dialog's instruction (its content when it has none), another form's caption.
+        /// dialog said: a task dialog's instruction and content, another form's caption.
         /// </summary>
         public static List<string> Answer(Action action, params string[] answers)
         {
@@ -38,7 +38,7 @@ namespace VELTEVIA.Tests.Helpers
                     return;
                 }
                 handled.Add(dialog);
-                shown.Add(dialog is InternalTaskDialog ? string.Join("\n", new[] { "labelInstruction", "labelContent" }.Select(n => dialog.Controls.Find(n, true).Single().Text).Where(t => t.Length > 0).Take(1)) : dialog.Text);
+                shown.Add(dialog is InternalTaskDialog ? string.Join("\n", new[] { "labelInstruction", "labelContent" }.Select(n => dialog.Controls.Find(n, true).Single().Text).Where(t => t.Length > 0)) : dialog.Text);
                 string answer = answers[Math.Min(next++, answers.Length - 1)];
                 while (answer.Contains("="))
                 {

@@ -58,7 +58,7 @@ namespace VELTEVIA.Tests.Shell
 
             var dialogs = Dialogs.Answer(() => app.HandleEnterProductKey(null, EventArgs.Empty), "textBoxKey=ABCD-EFGH-IJKL-MNOP", "buttonOK", "OK");
 
-            Assert.Equal("The product key was not accepted.", dialogs[1]);
+            Assert.StartsWith("The product key was not accepted.\n", dialogs[1]);
             Assert.True(Licensing.IsEvaluation);
             Assert.False(File.Exists(GeneralConstants.LicenseFilename));
         }

@@ -8,7 +8,6 @@ using VELTEVIA.Data;
 using DataBindingUtilities;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinEditors.UltraWinCalc;
-using VELTEVIA.RegisterModule.SmartParts.Main;
 using VELTEVIA.Common;
 using VELTEVIA.Common.Forms;
 using Pelberia;

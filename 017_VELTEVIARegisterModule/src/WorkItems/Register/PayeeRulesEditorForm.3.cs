@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using System.ComponentModel;
 using Infragistics.Win.UltraWinEditors;
-using VELTEVIA.Common.Controls;
 using VELTEVIA.CommonDataManip;
 using Microsoft.SDK.Samples.VistaBridge.Library;
 #endregion

@@ -13,13 +13,10 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
     using Infragistics.Win.UltraWinEditors.UltraWinCalc;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinDataSource;
-    using Infragistics.Win.UltraWinToolTip;
     using Microsoft.Practices.CompositeUI;
     using Microsoft.Practices.CompositeUI.SmartParts;
     using Microsoft.SDK.Samples.VistaBridge.Library;
     using Pelberia;
-    using Pelberia.Forms;
-    using Pelberia.Governor;
     using Pelberia.Utilities;
     using VELTEVIA.Common;
     using VELTEVIA.Common.Forms;
@@ -27,9 +24,6 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
     using VELTEVIA.CommonDataManip.Views;
     using VELTEVIA.Data;
     using VELTEVIA.CommonDataManip.Resources;
-    using VELTEVIA.CommonDataManip.Utilities.ValidationStepIntents;
-    using VELTEVIA.Controls;
-    using Pelberia.Drawing;
     using static Pelberia.Utilities.StringUtilities;
     using DataBindingUtilities;
     using DevComponents.DotNetBar;
@@ -191,7 +185,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 
             // Clears any selection the designer binding left behind before handlers and the real
             // data source are attached.
-            this.ClearSelected(payeeGrid);
+            ClearSelected(payeeGrid);
 
 
             this.payeeGrid.MouseEnterElement += new UIElementEventHandler(payeeGrid_MouseEnterElement);

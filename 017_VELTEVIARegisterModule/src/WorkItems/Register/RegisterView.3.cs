@@ -17,7 +17,6 @@ using Infragistics.Win;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Shared;
-using VELTEVIA.Common.Properties;
 
 namespace VELTEVIA.RegisterModule.WorkItems.Register
 {

@@ -17,6 +17,7 @@ using DataBindingUtilities;
 using Infragistics.Win.UltraWinSchedule.CalendarCombo;
 using VELTEVIA.RegisterModule.Properties;
 using Microsoft.Practices.CompositeUI.SmartParts;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 namespace VELTEVIA.RegisterModule.WorkItems.Register
 {
@@ -162,27 +163,27 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Green);
-			cleared.Appearance.Image = Resources.FlagGreen;
+			cleared.Appearance.Image = Properties.Resources.FlagGreen;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Red);
-			cleared.Appearance.Image = Resources.FlagRed;
+			cleared.Appearance.Image = Properties.Resources.FlagRed;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Orange);
-			cleared.Appearance.Image = Resources.FlagOrange;
+			cleared.Appearance.Image = Properties.Resources.FlagOrange;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Purple);
-			cleared.Appearance.Image = Resources.FlagPurple;
+			cleared.Appearance.Image = Properties.Resources.FlagPurple;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Yellow);
-			cleared.Appearance.Image = Resources.FlagYellow;
+			cleared.Appearance.Image = Properties.Resources.FlagYellow;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			cleared = new ValueListItem(TransactionFlag.Blue);
-			cleared.Appearance.Image = Resources.FlagBlue;
+			cleared.Appearance.Image = Properties.Resources.FlagBlue;
 			flagBindingList.ValueListItems.Add(cleared);
 
 			// Each entry shows its flag picture next to its text.
@@ -197,7 +198,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 			ValueList clearedBindingList = new ValueList();
 			// Only Cleared gets a check image; Uncleared is shown as text alone.
 			ValueListItem cleared = new ValueListItem(ClearedStatus.Cleared, "Cleared");
-			cleared.Appearance.Image = Resources.Check_indented;
+			cleared.Appearance.Image = Properties.Resources.Check_indented;
 			clearedBindingList.ValueListItems.Add(cleared);
 
 			ValueListItem uncleared = new ValueListItem(ClearedStatus.Uncleared, "Uncleared");
@@ -753,9 +754,9 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 
         protected virtual void OnNewScheduledTransaction(ScheduledTransactionEventArgs eventArgs)
         {
-            if (this.d != null)
+            if (this.NewScheduledTransaction != null)
             {
-                this.d(this, eventArgs);
+                this.NewScheduledTransaction(this, eventArgs);
             }
         }
 
@@ -763,7 +764,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 		public void OnMainShellClosing(object sender, FormClosingEventArgs eventArgs)
 		{
 			// Any row edit still open is cancelled when the main shell closes.
-			this.CancelUpdate(this.ultraGrid1);
+			CancelUpdate(this.ultraGrid1);
 		}
 
 		private void contextMenuFlags_ItemClicked(object sender, ToolStripItemClickedEventArgs e)

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Equin.ApplicationFramework;
 using System.ComponentModel;
-using VistaInXp;
 using Infragistics.Win;
 using VELTEVIA.CommonDataManip;
 using VELTEVIA.Common;
@@ -384,8 +383,8 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                 plusTab.ToolTipText = "Create a new account";
                 plusTab.FixedWidth = 18;
                 plusTab.Appearance.FontData.SizeInPoints = 16;
-                plusTab.ClientAreaAppearance.ImageBackground = Resources.TabBackgroundNormal;
-                plusTab.Appearance.ImageBackground = Resources.TabBackgroundAddNew;
+                plusTab.ClientAreaAppearance.ImageBackground = Properties.Resources.TabBackgroundNormal;
+                plusTab.Appearance.ImageBackground = Properties.Resources.TabBackgroundAddNew;
             }
             finally
             {
@@ -776,7 +775,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                                 cell.Value = cell.OriginalValue;
                                 e.Cancel = true;
                                 // We may have to update the transfer button in case they typed a payee.
-                                this.SetTransferButton(ultraGrid1, ultraGrid1.ActiveRow);
+                                SetTransferButton(ultraGrid1, ultraGrid1.ActiveRow);
                                 break;
                             }
 
@@ -812,7 +811,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                                 package.PayeeManager.ApplyRulesToNew(transaction);
                             }
                             // We may have to update the transfer button in case they typed a payee.
-                            this.SetTransferButton(ultraGrid1, ultraGrid1.ActiveRow);
+                            SetTransferButton(ultraGrid1, ultraGrid1.ActiveRow);
                             break;
                         }
                 }

@@ -10,22 +10,16 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule.CalendarCombo;
-using Infragistics.Win.UltraWinToolTip;
 
 using VELTEVIA.Common;
 using VELTEVIA.CommonDataManip;
-using VELTEVIA.CommonDataManip.Dialogs;
 using VELTEVIA.CommonDataManip.Resources;
-using VELTEVIA.CommonDataManip.Services;
 using VELTEVIA.CommonDataManip.Views;
-using VELTEVIA.DataAccessHelpers;
 using VELTEVIA.Data;
 
 using InfragisticsExtensions;
-using ResourceTracking;
 using Pelberia.Utilities;
 using VELTEVIA.DataAccess;
-using Message = VELTEVIA.CommonDataManip.Message;
 using Microsoft.SDK.Samples.VistaBridge.Library;
 
 
@@ -484,7 +478,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                     ultraGrid1.Selected.Rows.Clear();
 
                     // If we have no transactions, the scrollbar still isn't reset.  Let's fix that.
-                    InitializeScrollPosition(ultraGrid1);
+                    InitializeScrollPosition(ultraGrid1, null);
                 }
                 else
                 {

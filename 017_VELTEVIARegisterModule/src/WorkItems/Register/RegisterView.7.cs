@@ -14,7 +14,6 @@ using Infragistics.Shared;
 using DataBindingUtilities;
 using Microsoft.Practices.CompositeUI.SmartParts;
 using Infragistics.Win.Misc;
-using VELTEVIA.Common.Drawing;
 
 namespace VELTEVIA.RegisterModule.WorkItems.Register
 {

@@ -11,14 +11,11 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinEditors.Templates;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 using VELTEVIA.RegisterModule.Properties;
-using VELTEVIA.RegisterModule.Untracked;
 using VELTEVIA.Data;
 using VELTEVIA.Common;
-using VELTEVIA.RegisterModule.Reports;
 
 namespace VELTEVIA.RegisterModule.WorkItems.Register
 {

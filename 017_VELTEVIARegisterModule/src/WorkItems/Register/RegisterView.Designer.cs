@@ -7,12 +7,10 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
     using Infragistics.Win.UltraWinGrid;
     using DevComponents.DotNetBar;
     using System.ComponentModel;
-    using veltevia.common;
     using VELTEVIA.Common;
     using VELTEVIA.Data;
     using Infragistics.Win.UltraWinTabControl;
     using InfragisticsExtensions;
-    using CustomForms;
 
     public partial class RegisterView : UserControl, ISelectionStrategyFilter, IRegisterView
     {
@@ -22,7 +20,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
         {
             this.ultraGrid1.DisplayLayout.Override.TipStyleCell = Infragistics.Win.UltraWinGrid.TipStyle.Hide;
             this.ultraGrid1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ultraGrid1_KeyPress);
-            this.ultraGrid1.BeforeMultiCellOperation += new Infragistics.Win.UltraWinGrid.BeforeMultiCellOperationEventHandler(this.ultraGrid1_BeforeMultiCellOperation);
+            this.ultraGrid1.BeforeMultiCellOperation += new Infragistics.Win.UltraWinGrid.BeforeMultiCellOperationEventHandler(ultraGrid1_BeforeMultiCellOperation);
             this.ultraGrid1.DisplayLayout.Bands[0].Columns["Date"].ButtonDisplayStyle = Infragistics.Win.UltraWinGrid.ButtonDisplayStyle.OnCellActivate;
 
             using (ColumnEnumerator ce = this.ultraGrid1.DisplayLayout.Bands[0].Columns.GetEnumerator())
@@ -46,7 +44,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 
             this.ultraGrid1.DisplayLayout.RowConnectorStyle = Infragistics.Win.UltraWinGrid.RowConnectorStyle.None;
             this.ultraGrid1.DisplayLayout.Override.AllowMultiCellOperations = Infragistics.Win.UltraWinGrid.AllowMultiCellOperation.All;
-            this.ultraGrid1.InitializeTemplateAddRow += new Infragistics.Win.UltraWinGrid.InitializeTemplateAddRowEventHandler(this.ultraGrid1_InitializeTemplateAddRow);
+            this.ultraGrid1.InitializeTemplateAddRow += new Infragistics.Win.UltraWinGrid.InitializeTemplateAddRowEventHandler(ultraGrid1_InitializeTemplateAddRow);
             this.ultraGrid1.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.ultraGrid1_InitializeRow);
             this.ultraGrid1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ultraGrid1_KeyDown);
             this.ultraGrid1.DoubleClickCell += new Infragistics.Win.UltraWinGrid.DoubleClickCellEventHandler(this.ultraGrid1_DoubleClickCell);
@@ -55,7 +53,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             this.ultraGrid1.CellChange += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.ultraGrid1_CellChange);
             this.ultraGrid1.BeforeRowUpdate += new Infragistics.Win.UltraWinGrid.CancelableRowEventHandler(this.ultraGrid1_BeforeRowUpdate);
             this.ultraGrid1.AfterRowUpdate += new Infragistics.Win.UltraWinGrid.RowEventHandler(this.ultraGrid1_AfterRowUpdate);
-            this.ultraGrid1.BeforeRowCancelUpdate += new Infragistics.Win.UltraWinGrid.CancelableRowEventHandler(this.ultraGrid1_BeforeRowCancelUpdate);
+            this.ultraGrid1.BeforeRowCancelUpdate += new Infragistics.Win.UltraWinGrid.CancelableRowEventHandler(ultraGrid1_BeforeRowCancelUpdate);
             this.ultraGrid1.BeforeRowDeactivate += new System.ComponentModel.CancelEventHandler(this.ultraGrid1_BeforeRowDeactivate);
             this.ultraGrid1.BeforeRowActivate += new Infragistics.Win.UltraWinGrid.RowEventHandler(this.ultraGrid1_BeforeRowActivate);
             this.ultraGrid1.AfterRowActivate += new System.EventHandler(this.ultraGrid1_AfterRowActivate);
@@ -86,8 +84,8 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             this.ultraGrid1.DisplayLayout.Bands[0].Columns["Date"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Ascending;
             this.ultraGrid1.DisplayLayout.Bands[1].Columns["BandLabel"].SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(BandLabelColumn_SubObjectPropChanged);
             this.ultraGrid1.Resize += new System.EventHandler(this.ultraGrid1_Resize);
-            this.ultraGrid1.BeforeRowLayoutItemResized += new Infragistics.Win.UltraWinGrid.BeforeRowLayoutItemResizedEventHandler(this.ultraGrid1_BeforeRowLayoutItemResized);
-            this.ultraGrid1.AfterRowLayoutItemResized += new Infragistics.Win.UltraWinGrid.AfterRowLayoutItemResizedEventHandler(this.ultraGrid1_AfterRowLayoutItemResized);
+            this.ultraGrid1.BeforeRowLayoutItemResized += new Infragistics.Win.UltraWinGrid.BeforeRowLayoutItemResizedEventHandler(ultraGrid1_BeforeRowLayoutItemResized);
+            this.ultraGrid1.AfterRowLayoutItemResized += new Infragistics.Win.UltraWinGrid.AfterRowLayoutItemResizedEventHandler(ultraGrid1_AfterRowLayoutItemResized);
             this.ultraGrid1.FilterRow += new FilterRowEventHandler(ultraGrid1_FilterRow);
             this.ultraGrid1.BeforeRowFilterChanged += new BeforeRowFilterChangedEventHandler(ultraGrid1_BeforeRowFilterChanged);
         }
@@ -357,7 +355,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                     }
                     else if (transaction.DateEnteredFromSchedule != DateTime.MinValue)
                     {
-                        this.TooltipExplainItalics(e);
+                        TooltipExplainItalics(e);
                         this.TooltipCommonActivationLogic(e);
                         return;
                     }
