@@ -1038,7 +1038,7 @@ namespace VELTEVIA.FileManagementModule
 		#endregion FileMenu.Print
 
         #region FileMenu.EditPayeeRules
-        [CommandHandler("FileEditPayeeRules")]
+        // The command is handled by the common services module, which publishes the same topic.
         public void HandleEditPayeeRulesCommand(object sender, System.EventArgs args)
         {
             this.OnEditPayeeRulesRequested(args);

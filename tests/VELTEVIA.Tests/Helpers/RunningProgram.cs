@@ -53,11 +53,31 @@ namespace VELTEVIA.Tests.Helpers
         /// </summary>
         public object FileModule
         {
-            get
+            get { return Controller("VELTEVIA.FileManagementModule.ModuleController"); }
+        }
+
+        /// <summary>
+        /// The controller of the given type among the work items the modules made.
+        /// </summary>
+        public object Controller(string typeName)
+        {
+            return Controllers(RootWorkItem).Single(c => c.GetType().FullName == typeName);
+        }
+
+        static System.Collections.Generic.IEnumerable<object> Controllers(WorkItem parent)
+        {
+            var children = (System.Collections.Generic.List<WorkItem>)typeof(WorkItemCollection).GetField("children", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(parent.WorkItems);
+            foreach (WorkItem child in children)
             {
-                var children = (System.Collections.Generic.List<WorkItem>)typeof(WorkItemCollection).GetField("children", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(RootWorkItem.WorkItems);
-                return children.Where(w => w.GetType().GetProperty("Controller") != null).Select(w => w.GetType().GetProperty("Controller").GetValue(w, null))
-                    .Single(c => c.GetType().FullName == "VELTEVIA.FileManagementModule.ModuleController");
+                PropertyInfo controller = child.GetType().GetProperty("Controller");
+                if (controller != null)
+                {
+                    yield return controller.GetValue(child, null);
+                }
+                foreach (object grandChild in Controllers(child))
+                {
+                    yield return grandChild;
+                }
             }
         }
 

@@ -10,7 +10,7 @@ namespace VELTEVIA.Tests.Shell
 {
     public class FileMenuTests
     {
-        static string SavedBudget()
+        internal static string SavedBudget()
         {
             PackageManager manager = Budgets.FromScratch(Budgets.Settings());
             Budgets.Sample(manager);

@@ -208,7 +208,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             amount = 0;
             if (text.Length == 0)
                 return true;
-            if (!decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out amount))
+            if (!decimal.TryParse(text, NumberStyles.Currency, CultureInfo.CurrentCulture, out amount))
                 return false;
             amount = CurrencyUtilities.RoundBasedOnCulture(amount);
             return true;

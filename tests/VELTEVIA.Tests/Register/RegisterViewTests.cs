@@ -1,0 +1,105 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
+using VELTEVIA.Common;
+using VELTEVIA.Data;
+using VELTEVIA.RegisterModule.WorkItems.Register;
+using VELTEVIA.Tests.Helpers;
+using VELTEVIA.Tests.Shell;
+using Xunit;
+
+namespace VELTEVIA.Tests.Register
+{
+    public class RegisterViewTests
+    {
+        readonly RunningProgram program;
+        readonly RegisterView view;
+        readonly VELTEVIAGrid grid;
+        readonly DataPackage package;
+
+        public RegisterViewTests()
+        {
+            program = RunningProgram.Launch();
+            program.CommandLine("/load:" + FileMenuTests.SavedBudget());
+            object controller = program.Controller(typeof(RegisterWorkItemController).FullName);
+            view = Field<RegisterView>(controller, "registerView");
+            grid = Field<VELTEVIAGrid>(view, "ultraGrid1");
+            package = program.DataManager.CurrentPackageManager.Package;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        void Invoke(string handler, object sender)
+        {
+            typeof(RegisterView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new[] { sender, System.EventArgs.Empty });
+        }
+
+        Account Account(string name)
+        {
+            return package.Accounts.Cast<Account>().Single(a => a.Name == name);
+        }
+
+        [Fact]
+        public void TheRegisterShowsATabPerAccountAndTheActiveAccountsTransactions()
+        {
+            UltraTabControl tabs = Field<UltraTabControl>(view, "ultraTabControl1");
+
+            Assert.Equal(new[] { "Checking", "Savings", "+" }, tabs.Tabs.Cast<UltraTab>().Select(t => t.Text.Split('\n')[0]));
+            Assert.Equal(new[] { "Employer", "Grocer", "Mart", "Transfer : Savings" }, grid.Rows.GetFilteredInNonGroupByRows().Select(r => ((Transaction)r.ListObject).Payee).OrderBy(p => p));
+        }
+
+        [Fact]
+        public void ATransactionEnteredInTheAddRowStaysAndChangesTheAccountsBalance()
+        {
+            decimal balance = Account("Checking").Balance;
+
+            VELTEVIAGrid.ActivateAddRow(grid);
+            grid.ActiveRow.Cells["Payee"].Value = "Corner Shop";
+            grid.ActiveRow.Cells["Outflow"].Value = 12.50m;
+            Assert.True(grid.ActiveRow.Update());
+
+            Transaction added = package.Transactions.Single(t => t.Payee == "Corner Shop");
+            Assert.Same(Account("Checking"), added.Account);
+            Assert.Equal(balance - 12.50m, Account("Checking").Balance);
+        }
+
+        [Fact]
+        public void AnAccountWithTransactionsIsNotDeleted()
+        {
+            var item = new ToolStripMenuItem { Tag = Account("Savings") };
+
+            var shown = Dialogs.Answer(() => Invoke("toolStripMenuDeleteAccount_Click", item), "OK");
+
+            Assert.StartsWith("Account Savings has 2 transactions.", shown.Single());
+            Assert.Contains(Account("Savings"), package.Accounts);
+        }
+
+        [Fact]
+        public void FileEditPayeeRulesOpensThePayeeRulesEditor()
+        {
+            var shown = Dialogs.Answer(() => program.Execute("FileEditPayeeRules"), "buttonCancel");
+
+            Assert.Equal(new[] { "VELTEVIA Pro" }, shown);
+        }
+
+        [Fact]
+        public void AnInflowEnteredOnAnOutflowRowEmptiesTheOutflow()
+        {
+            UltraGridRow row = grid.Rows.GetFilteredInNonGroupByRows().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
+            grid.ActiveRow = row;
+            grid.ActiveCell = row.Cells["Inflow"];
+            row.Cells["Inflow"].Value = 30m;
+            var e = new System.ComponentModel.CancelEventArgs();
+
+            RegisterView.ValidateAndResolveInflowOutflow(null, grid, e, "Inflow", "Outflow", package);
+
+            Assert.False(e.Cancel);
+            Assert.Equal(0m, (decimal)row.Cells["Outflow"].Value);
+        }
+    }
+}
