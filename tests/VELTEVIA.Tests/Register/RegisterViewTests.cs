@@ -88,6 +88,16 @@ namespace VELTEVIA.Tests.Register
         }
 
         [Fact]
+        public void FilePrintWhileTheRegisterIsActiveShowsItsPrintPreview()
+        {
+            var shown = Dialogs.Answer(() => program.Execute("FilePrint"), "closeIt");
+
+            Assert.Equal(new[] { "", "no button closeIt" }, shown);
+            var preview = Field<System.Windows.Forms.PrintPreviewDialog>(view, "ultraPrintPreviewDialog1");
+            Assert.Equal("VELTEVIA Register", preview.Document.DocumentName);
+        }
+
+        [Fact]
         public void AnInflowEnteredOnAnOutflowRowEmptiesTheOutflow()
         {
             UltraGridRow row = grid.Rows.GetFilteredInNonGroupByRows().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");

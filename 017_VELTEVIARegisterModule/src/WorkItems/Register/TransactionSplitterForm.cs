@@ -63,7 +63,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                 foreach (SubTransaction part in transaction.SubTransactions)
                 {
                     string choice = AddChoice(part.TargetAccount != null ? (object)part.TargetAccount : part.Category);
-                    int index = this.grid.Rows.Add(choice, part.Memo, part.Outflow, part.Inflow);
+                    int index = this.grid.Rows.Add(choice, part.Memo, FormatAmount(part.Outflow), FormatAmount(part.Inflow));
                     // The part itself is kept so that OK edits a copy of it, which keeps a
                     // transfer linked to its other side.
                     this.grid.Rows[index].Tag = part;
@@ -168,15 +168,27 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                     : CurrencyUtilities.RoundBasedOnCulture(sum != 0 ? difference * signed / sum : difference / count);
                 distributed += share;
                 signed += share;
-                row.Cells[InflowColumn].Value = Math.Max(signed, 0);
-                row.Cells[OutflowColumn].Value = Math.Max(-signed, 0);
+                row.Cells[InflowColumn].Value = FormatAmount(Math.Max(signed, 0));
+                row.Cells[OutflowColumn].Value = FormatAmount(Math.Max(-signed, 0));
             }
         }
 
+        /// <summary>
+        /// The amount in a cell. Amounts are kept as text (Mono's grid does not parse typed text
+        /// into a typed column); text that is not an amount counts as zero.
+        /// </summary>
         static decimal GetAmount(DataGridViewRow row, string column)
         {
-            object value = row.Cells[column].Value;
-            return value is decimal ? (decimal)value : 0;
+            decimal amount;
+            return TryParseAmount(Convert.ToString(row.Cells[column].Value), out amount) ? amount : 0;
+        }
+
+        /// <summary>
+        /// Zero shows blank, as in the register.
+        /// </summary>
+        static string FormatAmount(decimal amount)
+        {
+            return amount == 0 ? "" : amount.ToString(CurrencyUtilities.GetNumericPoundSignFormatString(), CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -236,51 +248,27 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             }
         }
 
-        private void grid_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        private void grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            decimal amount;
-            if (IsAmountColumn(this.grid.Columns[e.ColumnIndex]) && TryParseAmount(Convert.ToString(e.Value), out amount))
-            {
-                e.Value = amount;
-                e.ParsingApplied = true;
-            }
-        }
-
-        private void grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
-        {
-            // Zero amounts show blank, as in the register.
-            if (e.Value is decimal && (decimal)e.Value == 0)
-            {
-                e.Value = "";
-                e.FormattingApplied = true;
-            }
+            // Mono raises CellEndEdit before it stores the entered text, so it is read afterwards.
+            if (IsAmountColumn(this.grid.Columns[e.ColumnIndex]))
+                this.BeginInvoke(new MethodInvoker(delegate { ResolveAmount(e.RowIndex, this.grid.Columns[e.ColumnIndex].Name); }));
         }
 
         /// <summary>
-        /// A part is either an outflow or an inflow: entering one clears the other, and a negative
-        /// amount moves to the other column.
+        /// Rewrites an entered amount in the usual format. A part is either an outflow or an
+        /// inflow: entering one clears the other, and a negative amount moves to the other column.
         /// </summary>
-        private void grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        void ResolveAmount(int rowIndex, string column)
         {
-            if (e.RowIndex < 0)
+            if (this.IsDisposed || rowIndex >= this.grid.Rows.Count)
                 return;
-            DataGridViewColumn column = this.grid.Columns[e.ColumnIndex];
-            if (IsAmountColumn(column))
-            {
-                DataGridViewRow row = this.grid.Rows[e.RowIndex];
-                decimal amount = GetAmount(row, column.Name);
-                string other = column.Name == OutflowColumn ? InflowColumn : OutflowColumn;
-                if (amount < 0)
-                {
-                    row.Cells[column.Name].Value = 0m;
-                    row.Cells[other].Value = -amount;
-                }
-                else if (amount > 0 && GetAmount(row, other) != 0)
-                {
-                    row.Cells[other].Value = 0m;
-                }
-                RefreshRemaining();
-            }
+            DataGridViewRow row = this.grid.Rows[rowIndex];
+            decimal amount = GetAmount(row, column);
+            row.Cells[column].Value = FormatAmount(Math.Max(amount, 0));
+            if (amount != 0)
+                row.Cells[column == OutflowColumn ? InflowColumn : OutflowColumn].Value = FormatAmount(Math.Max(-amount, 0));
+            RefreshRemaining();
         }
 
         private void grid_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
@@ -308,9 +296,8 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                 object choice;
                 this.choices.TryGetValue(Convert.ToString(row.Cells[CategoryColumn].Value), out choice);
                 string memo = Convert.ToString(row.Cells[MemoColumn].Value);
-                decimal outflow = GetAmount(row, OutflowColumn);
-                decimal inflow = GetAmount(row, InflowColumn);
-                if (choice == null && memo.Length == 0 && outflow == 0 && inflow == 0)
+                decimal amount = GetAmount(row, InflowColumn) - GetAmount(row, OutflowColumn);
+                if (choice == null && memo.Length == 0 && amount == 0)
                     continue;
 
                 SubTransaction original = row.Tag as SubTransaction;
@@ -318,8 +305,8 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                 part.Category = choice as SubCategory;
                 part.TargetAccount = choice as Account;
                 part.Memo = memo.Length > 0 ? memo : null;
-                part.Outflow = outflow;
-                part.Inflow = inflow;
+                part.Outflow = Math.Max(-amount, 0);
+                part.Inflow = Math.Max(amount, 0);
                 parts.Add(part);
             }
 
@@ -367,21 +354,17 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             // 
             this.categoryColumn.HeaderText = "Category";
             this.categoryColumn.Name = CategoryColumn;
-            this.categoryColumn.Width = 220;
+            this.categoryColumn.Width = 240;
             memoColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             memoColumn.HeaderText = "Memo";
             memoColumn.Name = MemoColumn;
+            outflowColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             outflowColumn.HeaderText = "Outflow";
             outflowColumn.Name = OutflowColumn;
-            outflowColumn.ValueType = typeof(decimal);
-            outflowColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            outflowColumn.DefaultCellStyle.Format = CurrencyUtilities.GetNumericPoundSignFormatString();
             outflowColumn.Width = 90;
+            inflowColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             inflowColumn.HeaderText = "Inflow";
             inflowColumn.Name = InflowColumn;
-            inflowColumn.ValueType = typeof(decimal);
-            inflowColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            inflowColumn.DefaultCellStyle.Format = CurrencyUtilities.GetNumericPoundSignFormatString();
             inflowColumn.Width = 90;
             this.grid.BackgroundColor = Color.White;
             this.grid.Columns.AddRange(new DataGridViewColumn[] { this.categoryColumn, memoColumn, outflowColumn, inflowColumn });
@@ -389,9 +372,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             this.grid.Name = "grid";
             this.grid.TabIndex = 0;
             this.grid.CellValidating += new DataGridViewCellValidatingEventHandler(this.grid_CellValidating);
-            this.grid.CellParsing += new DataGridViewCellParsingEventHandler(this.grid_CellParsing);
-            this.grid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.grid_CellFormatting);
-            this.grid.CellValueChanged += new DataGridViewCellEventHandler(this.grid_CellValueChanged);
+            this.grid.CellEndEdit += new DataGridViewCellEventHandler(this.grid_CellEndEdit);
             this.grid.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.grid_RowsRemoved);
             // 
             // panelButtons
