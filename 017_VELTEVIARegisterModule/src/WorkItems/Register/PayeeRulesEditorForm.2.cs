@@ -737,10 +737,10 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
 
             conditionList.ValueListItems.Add(StringOperator.Contains, "Contains");
             conditionList.ValueListItems.Add(StringOperator.EndsWith, "EndsWith");
-            conditionList.ValueListItems.Add(StringOperator.Equals, "Is");
+            conditionList.ValueListItems.Add(StringOperator.Is, "Is");
             conditionList.ValueListItems.Add(StringOperator.StartsWith, "StartsWith");
             // DropDownValidate limits the operator cell to the four listed operators. "Is" is
-            // shown for StringOperator.Equals.
+            // shown for StringOperator.Is.
             renamingRulesGrid.DisplayLayout.Bands[0].Columns["StringOperator"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
             renamingRulesGrid.DisplayLayout.Bands[0].Columns["StringOperator"].ValueList = conditionList;
         }
