@@ -110,8 +110,8 @@ namespace VELTEVIA.DataAccess.NativeModule
 										}
 										if (encoding == null)
 										    encoding = Encoding.UTF8; // Use UTF8 as fallback...
-										sr = new StreamReader(filename, encoding);
-										return sr;
+										// Returned without going through sr, which the finally below disposes.
+										return new StreamReader(filename, encoding);
 									}
 								}
 								break;

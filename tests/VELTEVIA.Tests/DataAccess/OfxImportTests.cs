@@ -10,6 +10,19 @@ namespace VELTEVIA.Tests.DataAccess
     public class OfxImportTests
     {
         [Fact]
+        public void AnSgmlStatementWithItsCharsetIsReadUpToItsAccounts()
+        {
+            var importer = new OFXImporter();
+            var input = (IImporterInput)typeof(OFXImporter).GetMethod("GetFormattedInput", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(null, new object[] { Path.Combine("Data", "statement.ofx") });
+
+            OFXAccountInfo account = importer.ParseFile(input).Single();
+
+            Assert.Equal("123456789", account.Acctid);
+            Assert.Equal(OfxAcctType.Bank, account.OfxAcctType);
+        }
+
+        [Fact]
         public void AFileThatIsNotOfxIsRefusedWithTheProgramsMessage()
         {
             DataPackage package = Budgets.FromScratch(Budgets.Settings()).Package;
