@@ -8,14 +8,14 @@ using VELTEVIA.DataAccess;
 namespace VELTEVIA.FileManagementModule.Views
 {
 	/// <summary>
-	/// The layout <see cref="BackupForm"/> and <see cref="RestoreBackupForm"/> share: an
-	/// instruction, a text box with the name of a budget file to write, a Browse button that
-	/// opens a save dialog over the budget file type, and OK and Cancel.
+	/// The layout <see cref="BackupForm"/>, <see cref="RestoreBackupForm"/> and
+	/// <see cref="ImportTransactionsForm"/> share: an instruction, a text box with a file's name,
+	/// a Browse button (by default a save dialog over the budget file type), and OK and Cancel.
 	/// </summary>
 	/// <remarks>
-	/// OK closes the form with DialogResult.OK only for a usable name: not empty, a valid path,
-	/// and, when the file already exists, one the user agreed to replace. A name without a
-	/// folder is taken to be in the folder of the name the form started with.
+	/// OK closes the form with DialogResult.OK only for a usable name (by default: not empty, a
+	/// valid path, and, when the file already exists, one the user agreed to replace). A name
+	/// without a folder is taken to be in the form's start folder.
 	/// </remarks>
 	public abstract class FileLocationForm : Form
 	{
@@ -48,21 +48,37 @@ namespace VELTEVIA.FileManagementModule.Views
 		/// <param name="dataManagerService">Gives the budget file type for the save dialog's filter.</param>
 		/// <param name="suggestedFilename">The name the text box starts with.</param>
 		protected FileLocationForm(IDataManagerService dataManagerService, string suggestedFilename)
+			: this(dataManagerService, GetDirectory(suggestedFilename), suggestedFilename)
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="FileLocationForm"/> class.
+		/// </summary>
+		/// <param name="dataManagerService">Gives the file types for the Browse dialog.</param>
+		/// <param name="startDirectory">The folder of a name typed without one.</param>
+		/// <param name="fileName">The name the text box starts with.</param>
+		protected FileLocationForm(IDataManagerService dataManagerService, string startDirectory, string fileName)
 		{
 			this.dataManagerService = dataManagerService;
+			this.startDirectory = startDirectory;
 			InitializeComponent();
 			this.Name = this.GetType().Name;
 
-			this.textBoxFileName.Text = suggestedFilename ?? "";
+			this.textBoxFileName.Text = fileName ?? "";
+			this.UpdateOKButton();
+		}
+
+		private static string GetDirectory(string fileName)
+		{
 			try
 			{
-				this.startDirectory = string.IsNullOrEmpty(suggestedFilename) ? null : Path.GetDirectoryName(suggestedFilename);
+				return string.IsNullOrEmpty(fileName) ? null : Path.GetDirectoryName(fileName);
 			}
 			catch (ArgumentException)
 			{
-				this.startDirectory = null;
+				return null;
 			}
-			this.UpdateOKButton();
 		}
 
 		#endregion Constructors
@@ -86,8 +102,32 @@ namespace VELTEVIA.FileManagementModule.Views
 		/// <summary>The label before the text box.</summary>
 		protected abstract string FileNameLabel { get; }
 
-		/// <summary>The title of the save dialog the Browse button opens.</summary>
+		/// <summary>The title of the dialog the Browse button opens.</summary>
 		protected abstract string BrowseDialogTitle { get; }
+
+		/// <summary>The OK button's text.</summary>
+		protected virtual string OKButtonText
+		{
+			get { return "OK"; }
+		}
+
+		/// <summary>The data manager the form was given.</summary>
+		protected IDataManagerService DataManagerService
+		{
+			get { return this.dataManagerService; }
+		}
+
+		/// <summary>The folder of a name typed without one.</summary>
+		protected string StartDirectory
+		{
+			get { return this.startDirectory; }
+		}
+
+		/// <summary>The name as typed.</summary>
+		protected string TypedFileName
+		{
+			get { return this.textBoxFileName.Text.Trim(); }
+		}
 
 		#endregion Properties
 
@@ -102,6 +142,27 @@ namespace VELTEVIA.FileManagementModule.Views
 			base.OnLoad(e);
 			if (this.Owner == null && this.StartPosition == FormStartPosition.CenterParent)
 				this.CenterToScreen();
+		}
+
+		/// <summary>
+		/// Checks the typed name (<paramref name="fullName"/> is null when it is not a usable file
+		/// name) and tells the user what is wrong; returning false keeps the form open. The
+		/// default refuses an unusable name and asks before an existing file is replaced.
+		/// </summary>
+		protected virtual bool CheckFileName(string fullName)
+		{
+			if (fullName == null)
+			{
+				TaskDialog.ShowMB(this, string.Format("\"{0}\" is not a valid file name. Please choose another.", this.TypedFileName), this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				return false;
+			}
+			if (File.Exists(fullName) && !string.Equals(fullName, this.replaceConfirmedFor, StringComparison.OrdinalIgnoreCase))
+			{
+				DialogResult replace = TaskDialog.ShowMB(this, string.Format("{0} already exists.\nDo you want to replace it?", fullName), this.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+				if (replace != DialogResult.Yes)
+					return false;
+			}
+			return true;
 		}
 
 		/// <summary>
@@ -148,6 +209,18 @@ namespace VELTEVIA.FileManagementModule.Views
 
 		private void buttonBrowse_Click(object sender, EventArgs e)
 		{
+			string chosen = this.BrowseForFile(this.GetFullFileName());
+			if (chosen != null)
+				this.textBoxFileName.Text = chosen;
+		}
+
+		/// <summary>
+		/// Lets the user pick the file in a dialog that starts at <paramref name="current"/> (the
+		/// typed name as a full path, or null); returns the chosen name, or null when cancelled.
+		/// The default is a save dialog over the budget file type.
+		/// </summary>
+		protected virtual string BrowseForFile(string current)
+		{
 			using (SaveFileDialog dialog = new SaveFileDialog())
 			{
 				dialog.Title = this.BrowseDialogTitle;
@@ -163,7 +236,6 @@ namespace VELTEVIA.FileManagementModule.Views
 					ModuleController.SetFileDialogFilters(this.dataManagerService, dialog, new IHasSupportedFiletypes[] { budgetFileType });
 				}
 
-				string current = this.GetFullFileName();
 				if (current != null)
 				{
 					dialog.FileName = Path.GetFileName(current);
@@ -172,30 +244,18 @@ namespace VELTEVIA.FileManagementModule.Views
 						dialog.InitialDirectory = directory;
 				}
 
-				if (dialog.ShowDialog(this) == DialogResult.OK)
-				{
-					this.textBoxFileName.Text = dialog.FileName;
-					// The dialog asked already if the file existed.
-					this.replaceConfirmedFor = dialog.FileName;
-				}
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+					return null;
+				// The dialog asked already if the file existed.
+				this.replaceConfirmedFor = dialog.FileName;
+				return dialog.FileName;
 			}
 		}
 
 		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			string fullName = this.GetFullFileName();
-			if (fullName == null)
-			{
-				TaskDialog.ShowMB(this, string.Format("\"{0}\" is not a valid file name. Please choose another.", this.textBoxFileName.Text.Trim()), this.Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				return;
-			}
-			if (File.Exists(fullName) && !string.Equals(fullName, this.replaceConfirmedFor, StringComparison.OrdinalIgnoreCase))
-			{
-				DialogResult replace = TaskDialog.ShowMB(this, string.Format("{0} already exists.\nDo you want to replace it?", fullName), this.Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-				if (replace != DialogResult.Yes)
-					return;
-			}
-			if (!this.AcceptFileName(fullName))
+			if (!this.CheckFileName(fullName) || !this.AcceptFileName(fullName))
 				return;
 
 			this.fileName = fullName;
@@ -263,7 +323,7 @@ namespace VELTEVIA.FileManagementModule.Views
 			this.buttonOK.AutoSize = true;
 			this.buttonOK.Name = "buttonOK";
 			this.buttonOK.TabIndex = 2;
-			this.buttonOK.Text = "OK";
+			this.buttonOK.Text = this.OKButtonText;
 			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
 			//
 			// flowLayoutPanelButtons
