@@ -88,6 +88,25 @@ namespace VELTEVIA.Tests.Register
         }
 
         [Fact]
+        public void ThePayeeRulesEditorOpensOnThePayeeAskedForAndAppliesItsRenamingRules()
+        {
+            package.PayeeManager.AllPayees.Cast<Payee>().Single(p => p.Name == "Grocer").RenameConditions.Add(new StringCondition(StringOperator.Contains, "Mart"));
+            using (var editor = new PayeeRulesEditorForm(package, "Grocer"))
+            {
+                editor.Show();
+                Application.DoEvents();
+                var payees = Field<UltraGrid>(editor, "payeeGrid");
+                Assert.Equal("Grocer", ((Payee)payees.ActiveRow.ListObject).Name);
+
+                var shown = Dialogs.Answer(() => Field<Button>(editor, "buttonRunRules").PerformClick(), "buttonOK");
+
+                Assert.Equal(new[] { "VELTEVIA Pro" }, shown);
+                Assert.DoesNotContain(package.Transactions, t => t.Payee == "Mart");
+                Assert.Equal(2, package.Transactions.Count(t => t.Payee == "Grocer"));
+            }
+        }
+
+        [Fact]
         public void FilePrintWhileTheRegisterIsActiveShowsItsPrintPreview()
         {
             var shown = Dialogs.Answer(() => program.Execute("FilePrint"), "closeIt");
