@@ -69,6 +69,41 @@ namespace VELTEVIA.Tests.Register
         }
 
         [Fact]
+        public void DeletingTheActiveRowsTransactionRemovesItAndItsOutflowFromTheBalance()
+        {
+            decimal balance = Account("Checking").Balance;
+            UltraGridRow row = grid.Rows.GetFilteredInNonGroupByRows().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
+            grid.ActiveRow = row;
+
+            Invoke("toolStripMenuDelete_Click", null);
+
+            Assert.DoesNotContain(package.Transactions, t => t.Payee == "Grocer");
+            Assert.Equal(balance + 52.25m, Account("Checking").Balance);
+        }
+
+        [Fact]
+        public void ThePlusTabAddsAnAccountWithItsStartingBalance()
+        {
+            UltraTabControl tabs = Field<UltraTabControl>(view, "ultraTabControl1");
+
+            var shown = Dialogs.Answer(() => tabs.SelectedTab = tabs.Tabs.Cast<UltraTab>().Last(), "textBoxName=Wallet", "textBoxStartingBalance=40", "buttonOK");
+
+            Assert.Equal(40m, Account("Wallet").Balance);
+            Assert.Equal("Starting Balance", package.Transactions.Single(t => t.Account == Account("Wallet")).Memo);
+            Assert.Contains(tabs.Tabs.Cast<UltraTab>(), t => t.Text.StartsWith("Wallet"));
+        }
+
+        [Fact]
+        public void MarkAsClearedMarksTheSelectedTransaction()
+        {
+            grid.ActiveRow = grid.Rows.GetFilteredInNonGroupByRows().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
+
+            Invoke("toolStripMenuItemMarkCleared_Click", null);
+
+            Assert.Equal(ClearedStatus.Cleared, package.Transactions.Single(t => t.Payee == "Grocer").Cleared);
+        }
+
+        [Fact]
         public void AnAccountWithTransactionsIsNotDeleted()
         {
             var item = new ToolStripMenuItem { Tag = Account("Savings") };
