@@ -335,37 +335,37 @@ namespace VELTEVIA.BudgetModule
 
             ultraGrid1.KeyDown += this.ultraGrid1_KeyDown;
 
-            ultraGrid1.KeyPress += this.ultraGrid1_KeyPress;
+            ultraGrid1.KeyPress += ultraGrid1_KeyPress;
 
-            ultraGrid1.CellDataError += this.ultraGrid1_CellDataError;
+            ultraGrid1.CellDataError += ultraGrid1_CellDataError;
 
-            ultraGrid1.CellChange += this.ultraGrid1_CellChange;
+            ultraGrid1.CellChange += ultraGrid1_CellChange;
 
-            ultraGrid1.BeforeRowsDeleted += this.ultraGrid1_BeforeRowsDeleted;
-            ultraGrid1.AfterRowsDeleted += this.ultraGrid1_AfterRowsDeleted;
+            ultraGrid1.BeforeRowsDeleted += ultraGrid1_BeforeRowsDeleted;
+            ultraGrid1.AfterRowsDeleted += ultraGrid1_AfterRowsDeleted;
 
-            ultraGrid1.BeforeRowActivate += this.ultraGrid1_BeforeRowActivate;
-            ultraGrid1.AfterRowActivate += this.ultraGrid1_AfterRowActivate;
+            ultraGrid1.BeforeRowActivate += ultraGrid1_BeforeRowActivate;
+            ultraGrid1.AfterRowActivate += ultraGrid1_AfterRowActivate;
 
-            ultraGrid1.BeforeSelectChange += this.ultraGrid1_BeforeSelectChange;
-            ultraGrid1.AfterSelectChange += this.ultraGrid1_AfterSelectChange;
+            ultraGrid1.BeforeSelectChange += ultraGrid1_BeforeSelectChange;
+            ultraGrid1.AfterSelectChange += ultraGrid1_AfterSelectChange;
             ultraGrid1.BeforeEnterEditMode += this.ultraGrid1_BeforeEnterEditMode;
-            ultraGrid1.AfterEnterEditMode += this.ultraGrid1_AfterEnterEditMode;
+            ultraGrid1.AfterEnterEditMode += ultraGrid1_AfterEnterEditMode;
             ultraGrid1.BeforeExitEditMode += this.ultraGrid1_BeforeExitEditMode;
 
-            ultraGrid1.BeforeCellActivate += this.ultraGrid1_BeforeCellActivate;
-            ultraGrid1.AfterCellActivate += this.ultraGrid1_AfterCellActivate;
-            ultraGrid1.BeforeCellUpdate += this.ultraGrid1_BeforeCellUpdate;
-            ultraGrid1.AfterCellUpdate += this.ultraGrid1_AfterCellUpdate;
+            ultraGrid1.BeforeCellActivate += ultraGrid1_BeforeCellActivate;
+            ultraGrid1.AfterCellActivate += ultraGrid1_AfterCellActivate;
+            ultraGrid1.BeforeCellUpdate += ultraGrid1_BeforeCellUpdate;
+            ultraGrid1.AfterCellUpdate += ultraGrid1_AfterCellUpdate;
 
-            ultraGrid1.MouseHover += this.ultraGrid1_MouseHover;
+            ultraGrid1.MouseHover += ultraGrid1_MouseHover;
             ultraGrid1.MouseEnterElement += this.ultraGrid1_MouseEnterElement;
             ultraGrid1.MouseLeaveElement += this.ultraGrid1_MouseLeaveElement;
 
             ultraGrid1.MouseDown += this.ultraGrid1_MouseDown;
-            ultraGrid1.DoubleClickRow += this.ultraGrid1_DoubleClickRow;
-            ultraGrid1.DoubleClickCell += this.ultraGrid1_DoubleClickCell;
-            ultraGrid1.MouseClick += this.ultraGrid1_MouseClick;
+            ultraGrid1.DoubleClickRow += ultraGrid1_DoubleClickRow;
+            ultraGrid1.DoubleClickCell += ultraGrid1_DoubleClickCell;
+            ultraGrid1.MouseClick += ultraGrid1_MouseClick;
 
 
             // Create a new strategy selection 
@@ -394,9 +394,9 @@ namespace VELTEVIA.BudgetModule
             subBand.Columns["SubCategory"].MaxWidth = 275;
             // Prior balance columns start out hidden.
             SetPriorBalanceColumnsVisiblity(false);
-            ultraGrid1.SelectionDrag += this.ultraGrid1_SelectionDrag;
-            ultraGrid1.QueryContinueDrag += this.ultraGrid1_QueryContinueDrag;
-            ultraGrid1.DragDrop += this.ultraGrid1_DragDrop;
+            ultraGrid1.SelectionDrag += ultraGrid1_SelectionDrag;
+            ultraGrid1.QueryContinueDrag += ultraGrid1_QueryContinueDrag;
+            ultraGrid1.DragDrop += ultraGrid1_DragDrop;
         }
 
         private static void ultraGrid1_AfterRowsDeleted(object sender, EventArgs e)

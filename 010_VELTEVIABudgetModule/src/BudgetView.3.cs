@@ -20,10 +20,8 @@ using System.ComponentModel;
 using VELTEVIA.CommonDataManip;
 using VELTEVIA.DataAccess;
 using Equin.ApplicationFramework;
-using VistaInXp;
 using System.Globalization;
 using DevComponents.DotNetBar;
-using VELTEVIA.Library;
 using VELTEVIA.BudgetModule.WorkItems.Budget;
 
 #endregion
@@ -407,7 +405,7 @@ namespace VELTEVIA.BudgetModule
                     else
                     {
                         decimal amount;
-                        if (!cell.Text.Trim().TestAndWarnAboutNonNumeric(this, out amount))
+                        if (!CommonMessages.TestAndWarnAboutNonNumeric(this, cell.Text.Trim(), out amount))
                         {
                             // Cancelling keeps the cell in edit mode with the non-numeric text so
                             // the user can correct it; the helper has already warned the user.

@@ -16,14 +16,12 @@ using Infragistics.Win.UltraWinGrid;
 using VELTEVIA;
 using VELTEVIA.BudgetModule.Properties;
 using VELTEVIA.BudgetModule.WorkItems.Budget;
-using VELTEVIA.BudgetModule.WorkItems.MainWindow;
 using VELTEVIA.CommonDataManip;
 using VELTEVIA.CommonDataManip.Views;
 using VELTEVIA.Data;
 
 using Timer=System.Windows.Forms.Timer;
 using Pelberia.Utilities;
-using Pelberia.Utilities.BHelper;
 
 #endregion
 
@@ -537,6 +535,12 @@ namespace VELTEVIA.BudgetModule
 
         #region Select Given Month
 
+        /// <summary>
+        /// Published once another month is selected.
+        /// </summary>
+        [Microsoft.Practices.CompositeUI.EventBroker.EventPublication("SelectedMonthChanged", Microsoft.Practices.CompositeUI.EventBroker.PublicationScope.Global)]
+        public event EventHandler<SelectedMonthChangedEventArgs> SelectedMonthChanged;
+
         public void SelectGivenMonth(DateTime monthToSelect)
         {
             MonthlyBudget currentMonthlyBudget = ((MonthlyBudget)MonthBindingSource.Current);
@@ -639,6 +643,10 @@ namespace VELTEVIA.BudgetModule
                 }
 
                 VerifyMainRows();
+                if (SelectedMonthChanged != null)
+                {
+                    SelectedMonthChanged(this, new SelectedMonthChangedEventArgs(currentMonth));
+                }
             }
         }
 

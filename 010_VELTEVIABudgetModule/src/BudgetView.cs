@@ -8,7 +8,6 @@ using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinEditors.UltraWinCalc;
 using Infragistics.Win.UltraWinGrid;
-using Library;
 using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.Commands;
 using Microsoft.Practices.ObjectBuilder;
@@ -17,7 +16,6 @@ using VELTEVIA.BudgetModule.WorkItems.Budget;
 using VELTEVIA.Common;
 using VELTEVIA.DataAccess;
 using VELTEVIA.Data;
-using Label=VELTEVIA.Data.Label;
 using Microsoft.Practices.CompositeUI.UIElements;
 using Microsoft.Practices.CompositeUI.EventBroker;
 
@@ -162,9 +160,9 @@ namespace VELTEVIA.BudgetModule
 
             ultraGrid1.InitializeLayout += new InitializeLayoutEventHandler(ultraGrid1_InitializeLayout);
 
-            Resize += new EventHandler(this.BudgetView_Resize);
+            Resize += new EventHandler(BudgetView_Resize);
 
-            ultraGrid1.DrawFilter = new BudgetCustomDrawFilter(ultraGrid1, Color.White, Color.White, Resources.PlainWhiteTriangleUp, Resources.PlainWhiteTriangleDown);
+            ultraGrid1.DrawFilter = new BudgetCustomDrawFilter(ultraGrid1, Color.White, Color.White, Properties.Resources.PlainWhiteTriangleUp, Properties.Resources.PlainWhiteTriangleDown);
 
             // Plain amount columns show zero as blank. The two currency editors use future-month
             // filters so that months later than the visible range can be treated differently.
