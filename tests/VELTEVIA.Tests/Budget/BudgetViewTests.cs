@@ -160,6 +160,24 @@ namespace VELTEVIA.Tests.Budget
         }
 
         [Fact]
+        public void FilePrintWhileTheBudgetIsActiveShowsItsPrintPreview()
+        {
+            Timer printTimer = Field<Timer>(view, "printTimer");
+
+            var shown = Dialogs.Answer(() =>
+            {
+                program.Execute("FilePrint");
+                for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now < end && (printTimer.Enabled || Dialogs.Shown.Count == 0); )
+                {
+                    Application.DoEvents();
+                }
+            }, "closeIt");
+
+            Assert.Equal(new[] { "", "no button closeIt" }, shown);
+            Assert.Equal("VELTEVIA Budget", Field<UltraGridPrintDocument>(view, "ultraGridPrintDocument1").DocumentName);
+        }
+
+        [Fact]
         public void ASettingsChangeReachesTheOpenView()
         {
             BaseSettingsService settings = Field<BaseSettingsService>(Field<BudgetViewPresenter>(view, "presenter"), "settingsService");
