@@ -43,7 +43,13 @@ namespace VELTEVIA.Tests.Helpers
                 while (answer.Contains("="))
                 {
                     string[] typed = answer.Split(new[] { '=' }, 2);
-                    dialog.Controls.Find(typed[0], true).Single().Text = typed[1];
+                    Control control = dialog.Controls.Find(typed[0], true).Single();
+                    control.Text = typed[1];
+                    // What leaving the control does: its bindings write the text through.
+                    foreach (Binding binding in control.DataBindings)
+                    {
+                        binding.WriteValue();
+                    }
                     answer = answers[Math.Min(next++, answers.Length - 1)];
                 }
                 Button button = dialog.Controls.Find(answer, true).OfType<Button>().FirstOrDefault();

@@ -20,12 +20,22 @@ namespace VELTEVIA.Tests.Helpers
         {
         }
 
+        static RunningProgram last;
+
+        /// <summary>
+        /// Starts the program; the one started before goes, as one program runs at a time (its
+        /// views let go of the data's static events).
+        /// </summary>
         public static RunningProgram Launch()
         {
+            if (last != null)
+            {
+                last.Shell.Dispose();
+            }
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var program = new RunningProgram();
-            program.Run();
-            return program;
+            last = new RunningProgram();
+            last.Run();
+            return last;
         }
 
         /// <summary>

@@ -657,7 +657,12 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 this.syncing = false;
             }
-            this.RaiseValueChangedIfChanged();
+            // Items going (a list cleared to be filled again) do not change the value; it changes
+            // when an item is selected.
+            if (this.Value != null)
+            {
+                this.RaiseValueChangedIfChanged();
+            }
         }
 
         void OnEditorButtonClicked(EditorButtonBase button)

@@ -1,0 +1,115 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using VELTEVIA.Data;
+using VELTEVIA.RegisterModule.WorkItems.Register;
+using VELTEVIA.SchedulerModule.WorkItems.Scheduler;
+using VELTEVIA.SchedulerModule.WorkItems.TransactionEdit;
+using VELTEVIA.Tests.Helpers;
+using VELTEVIA.Tests.Shell;
+using Xunit;
+
+namespace VELTEVIA.Tests.Scheduler
+{
+    public class SchedulerViewTests
+    {
+        readonly RunningProgram program;
+        readonly SchedulerView view;
+        readonly UltraGrid grid;
+        readonly DataPackage package;
+
+        public SchedulerViewTests()
+        {
+            program = RunningProgram.Launch();
+            program.CommandLine("/load:" + FileMenuTests.SavedBudget());
+            program.Execute("ViewScheduler");
+            view = Field<SchedulerView>(program.Controller(typeof(SchedulerWorkItemController).FullName), "schedulerView");
+            grid = Field<UltraGrid>(view, "ultraGrid1");
+            package = program.DataManager.CurrentPackageManager.Package;
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        System.Collections.Generic.List<string> Click(string button, params string[] answers)
+        {
+            return Dialogs.Answer(() => typeof(SchedulerView).GetMethod(button + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty }), answers);
+        }
+
+        ScheduledTransaction Scheduled(string payee)
+        {
+            return package.ScheduledTransactions.Cast<ScheduledTransaction>().SingleOrDefault(t => t.Payee == payee);
+        }
+
+        [Fact]
+        public void ViewSchedulerListsTheScheduledTransactions()
+        {
+            Assert.Equal(new[] { "Landlord" }, grid.Rows.Cast<UltraGridRow>().Select(r => ((ScheduledTransaction)r.ListObject).Payee));
+        }
+
+        [Fact]
+        public void NewAddsAScheduledTransaction()
+        {
+            Click("buttonNew", "textBoxPayee=Gym", "textBoxAmount=35", "buttonOK");
+
+            ScheduledTransaction gym = Scheduled("Gym");
+            Assert.Equal(35m, gym.Inflow);
+            Assert.True(gym.Date > DateTime.Today);
+            Assert.Equal(2, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void EditChangesTheSelectedScheduledTransaction()
+        {
+            grid.ActiveRow = grid.Rows[0];
+
+            Click("buttonEdit", "textBoxAmount=950", "buttonOK");
+
+            Assert.Equal(950m, Scheduled("Landlord").Outflow);
+        }
+
+        [Fact]
+        public void TheEditViewRefusesAMissingAmountAndADateNotAfterToday()
+        {
+            ITransactionEditView edit = TransactionEditView.CreateViewForNewTransaction(package, new ScheduledTransaction(package, package.Accounts.ActiveAccount));
+            TransactionEditViewPresenter presenter = Field<TransactionEditViewPresenter>(edit, "presenter");
+            edit.Payee = "Gym";
+            edit.Amount = "";
+            bool saved = true;
+
+            Assert.Equal(new[] { "Amount is required." }, Dialogs.Answer(() => saved = presenter.ClickOKButton(), "OK"));
+            Assert.False(saved);
+
+            edit.Amount = "35";
+            edit.DateNextOccur = DateTime.Today;
+            Assert.Equal(new[] { "Date must be after today's date." }, Dialogs.Answer(() => saved = presenter.ClickOKButton(), "OK"));
+            Assert.False(saved);
+            Assert.Null(Scheduled("Gym"));
+        }
+
+        [Fact]
+        public void MakeRecurringInTheRegisterOpensTheNewScheduledTransaction()
+        {
+            object controller = program.Controller(typeof(RegisterWorkItemController).FullName);
+            RegisterView register = Field<RegisterView>(controller, "registerView");
+            VELTEVIAGridRows(register).ActiveRow = VELTEVIAGridRows(register).Rows.Cast<UltraGridRow>().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
+
+            var shown = Dialogs.Answer(() => typeof(RegisterView).GetMethod("toolStripMenuMakeRecurring_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(register, new object[] { null, EventArgs.Empty }), "buttonOK");
+
+            Assert.Equal(new[] { "Scheduled Transaction" }, shown);
+            ScheduledTransaction grocer = Scheduled("Grocer");
+            Assert.Equal(52.25m, grocer.Outflow);
+            Assert.Equal(ScheduledTransactionFrequency.Monthly, grocer.Frequency);
+            Assert.True(grocer.Date > DateTime.Today);
+        }
+
+        static UltraGrid VELTEVIAGridRows(RegisterView register)
+        {
+            return Field<UltraGrid>(register, "ultraGrid1");
+        }
+    }
+}
