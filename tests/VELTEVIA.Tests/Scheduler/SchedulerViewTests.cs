@@ -107,6 +107,31 @@ namespace VELTEVIA.Tests.Scheduler
             Assert.True(grocer.Date > DateTime.Today);
         }
 
+        [Fact]
+        public void DueOccurrencesAreEnteredWhenTheDateChangesAndTheNextDateMovesOn()
+        {
+            var gym = new ScheduledTransaction(package, package.Accounts.ActiveAccount) { Payee = "Gym", Outflow = 35m, Frequency = ScheduledTransactionFrequency.Weekly, Date = DateTime.Today.AddDays(-8) };
+            package.ScheduledTransactions.Add(gym);
+
+            program.FileModule.GetType().GetMethod("OnDateChanged").Invoke(program.FileModule, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(new[] { DateTime.Today.AddDays(-8), DateTime.Today.AddDays(-1) }, package.Transactions.Cast<Transaction>().Where(t => t.Payee == "Gym").Select(t => t.Date).OrderBy(d => d));
+            Assert.Equal(DateTime.Today.AddDays(6), gym.Date);
+        }
+
+        [Fact]
+        public void TheNextOccurrenceFollowsTheFrequency()
+        {
+            DateTime tenth = new DateTime(2026, 4, 10);
+
+            Assert.Equal(new DateTime(2026, 4, 25), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.TwiceAMonth, tenth, 10));
+            Assert.Equal(new DateTime(2026, 5, 10), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.TwiceAMonth, new DateTime(2026, 4, 25), 10));
+            Assert.Equal(new DateTime(2026, 4, 30), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.TwiceAMonth, new DateTime(2026, 4, 20), 20));
+            Assert.Equal(new DateTime(2026, 5, 8), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.Every4Weeks, tenth, 0));
+            Assert.Equal(new DateTime(2026, 4, 24), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.EveryOtherWeek, tenth, 0));
+            Assert.Equal(new DateTime(2026, 10, 10), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.TwiceAYear, tenth, 0));
+        }
+
         static UltraGrid VELTEVIAGridRows(RegisterView register)
         {
             return Field<UltraGrid>(register, "ultraGrid1");
