@@ -9,12 +9,11 @@ namespace VELTEVIA.ReportsModule
    {
 
       /// <summary>
-      /// This property hides the base ChartData with a cast to SpendingByMonthData; the data set in
-      /// OnPackageChanged is CurrentBalancesData, so this getter returns null for it.
+      /// The base ChartData as the CurrentBalancesData set in OnPackageChanged.
       /// </summary>
-      protected SpendingByMonthData ChartData
+      protected CurrentBalancesData ChartData
       {
-         get { return base.ChartData as SpendingByMonthData; }
+         get { return base.ChartData as CurrentBalancesData; }
          set { base.ChartData = value; }
       }
 
@@ -29,8 +28,6 @@ namespace VELTEVIA.ReportsModule
 
       protected override void OnTimePeriodChanged()
       {
-          // Because the getter returns null for CurrentBalancesData, the new range is not passed
-          // on and no refresh happens from here.
           if (this.ChartData != null)
           {
               this.ChartData.SetDateRange(this.StartDate, this.EndDate);
@@ -44,7 +41,6 @@ namespace VELTEVIA.ReportsModule
       {
          base.RefreshChartData();
 
-         // ChartData.Refresh throws NullReferenceException when the getter's cast yields null.
          this.ChartData.Refresh();
       }
    }

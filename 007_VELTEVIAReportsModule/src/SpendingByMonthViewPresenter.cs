@@ -1,4 +1,3 @@
-using VELTEVIA.Services;
 
 namespace VELTEVIA.ReportsModule
 {
