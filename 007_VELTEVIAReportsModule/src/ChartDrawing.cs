@@ -39,7 +39,10 @@ namespace VELTEVIA.ReportsModule
             return;
          }
          DataRow row = table.Rows[0];
-         g.DrawString(row[0].ToString(), new Font(font, FontStyle.Bold), Brushes.Black, bounds.Left + 10, bounds.Top + 10);
+         using (Font bold = new Font(font, FontStyle.Bold))
+         {
+            g.DrawString(row[0].ToString(), bold, Brushes.Black, bounds.Left + 10, bounds.Top + 10);
+         }
          double largest = 0;
          for (int i = 1; i < table.Columns.Count; i++)
          {
