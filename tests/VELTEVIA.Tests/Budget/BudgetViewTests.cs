@@ -160,6 +160,16 @@ namespace VELTEVIA.Tests.Budget
         }
 
         [Fact]
+        public void OpeningAnotherBudgetShowsItsCurrentMonthInTheMonthList()
+        {
+            program.CommandLine("/load:" + FileMenuTests.SavedBudget());
+
+            var months = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(view, "ultraComboEditor1");
+            Assert.Equal(Budgets.ThisMonth, (DateTime)months.Value);
+            Assert.Equal(Budgets.ThisMonth, (DateTime)Row("Fuel").ParentRow.ParentRow.Cells["Month"].Value);
+        }
+
+        [Fact]
         public void FilePrintWhileTheBudgetIsActiveShowsItsPrintPreview()
         {
             Timer printTimer = Field<Timer>(view, "printTimer");

@@ -659,7 +659,7 @@ namespace Infragistics.Win.UltraWinEditors
             }
             // Items going (a list cleared to be filled again) do not change the value; it changes
             // when an item is selected.
-            if (this.Value != null)
+            if (base.SelectedItem != null)
             {
                 this.RaiseValueChangedIfChanged();
             }
