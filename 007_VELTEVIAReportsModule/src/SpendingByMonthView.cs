@@ -1,5 +1,4 @@
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Practices.ObjectBuilder;
 
@@ -9,16 +8,9 @@ namespace VELTEVIA.ReportsModule
    /// The spending by month: a bar a month stacked by category, with its total, drawn from the
    /// SpendingByMonthData the presenter hands it.
    /// </summary>
-   public class SpendingByMonthView : UserControl, ISpendingByMonthView
+   public class SpendingByMonthView : ChartView, ISpendingByMonthView
    {
       SpendingByMonthViewPresenter presenter;
-      DataTable table;
-
-      public SpendingByMonthView()
-      {
-         this.DoubleBuffered = true;
-         this.BackColor = Color.White;
-      }
 
       [CreateNew]
       public SpendingByMonthViewPresenter Presenter
@@ -31,25 +23,16 @@ namespace VELTEVIA.ReportsModule
          }
       }
 
-      /// <summary>
-      /// The table drawn: a row a month, a column a category with its outflows.
-      /// </summary>
-      public DataTable Table
-      {
-         get { return table; }
-      }
-
-      public void DrawChart(BaseChartData data)
+      protected override DataTable TableOf(BaseChartData data)
       {
          SpendingByMonthData spending = data as SpendingByMonthData;
-         table = spending == null ? null : spending.Table;
-         Invalidate();
+         return spending == null ? null : spending.Table;
       }
 
       protected override void OnPaint(PaintEventArgs e)
       {
          base.OnPaint(e);
-         ChartDrawing.DrawStackedColumns(e.Graphics, ClientRectangle, Font, table);
+         ChartDrawing.DrawStackedColumns(e.Graphics, ClientRectangle, Font, Table);
       }
    }
 }
