@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using VELTEVIA.BudgetModule;
@@ -9,6 +8,7 @@ using VELTEVIA.Data;
 using VELTEVIA.Tests.Helpers;
 using VELTEVIA.Tests.Shell;
 using Xunit;
+using static VELTEVIA.Tests.Helpers.Internals;
 
 namespace VELTEVIA.Tests.Budget
 {
@@ -30,14 +30,9 @@ namespace VELTEVIA.Tests.Budget
             package = program.DataManager.CurrentPackageManager.Package;
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         void Click(string item, object sender)
         {
-            typeof(BudgetView).GetMethod(item, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new[] { sender, EventArgs.Empty });
+            Call(view, item, sender, EventArgs.Empty);
         }
 
         ToolStripMenuItem Item(string name)
@@ -89,7 +84,7 @@ namespace VELTEVIA.Tests.Budget
         {
             view.SelectGivenMonth(Budgets.ThisMonth.AddMonths(1));
             grid.ActiveCell = Row("Household Goods").Cells["Budgeted"];
-            typeof(BudgetView).GetMethod("PrepareBudgetSuggestionContextMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { Category("Household Goods"), Month(1) });
+            Call(view, "PrepareBudgetSuggestionContextMenu", Category("Household Goods"), Month(1));
 
             Assert.Equal(20m, Math.Abs((decimal)Item("toolStripMenuSpentLastMonth").Tag));
             Click("toolStripMenuScheduledThisMonth_Click", Item("toolStripMenuScheduledThisMonth"));

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
@@ -9,6 +8,7 @@ using VELTEVIA.RegisterModule.WorkItems.Register;
 using VELTEVIA.Tests.Helpers;
 using VELTEVIA.Tests.Shell;
 using Xunit;
+using static VELTEVIA.Tests.Helpers.Internals;
 
 namespace VELTEVIA.Tests.Register
 {
@@ -29,14 +29,9 @@ namespace VELTEVIA.Tests.Register
             package = program.DataManager.CurrentPackageManager.Package;
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         void Invoke(string handler, object sender)
         {
-            typeof(RegisterView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new[] { sender, System.EventArgs.Empty });
+            Call(view, handler, sender, System.EventArgs.Empty);
         }
 
         Account Account(string name)

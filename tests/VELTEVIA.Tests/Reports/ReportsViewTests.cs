@@ -1,11 +1,11 @@
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using VELTEVIA.ReportsModule;
 using VELTEVIA.Tests.Helpers;
 using VELTEVIA.Tests.Shell;
 using Xunit;
+using static VELTEVIA.Tests.Helpers.Internals;
 
 namespace VELTEVIA.Tests.Reports
 {
@@ -19,11 +19,6 @@ namespace VELTEVIA.Tests.Reports
             program.CommandLine("/load:" + FileMenuTests.SavedBudget());
             program.Execute("ViewReports");
             view = Field<ReportsView>(program.Controller(typeof(ReportsWorkItemController).FullName), "reportsView");
-        }
-
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         static double Cell(DataRow row, string category)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using VELTEVIA.Data;
@@ -10,6 +9,7 @@ using VELTEVIA.SchedulerModule.WorkItems.TransactionEdit;
 using VELTEVIA.Tests.Helpers;
 using VELTEVIA.Tests.Shell;
 using Xunit;
+using static VELTEVIA.Tests.Helpers.Internals;
 
 namespace VELTEVIA.Tests.Scheduler
 {
@@ -30,14 +30,9 @@ namespace VELTEVIA.Tests.Scheduler
             package = program.DataManager.CurrentPackageManager.Package;
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         System.Collections.Generic.List<string> Click(string button, params string[] answers)
         {
-            return Dialogs.Answer(() => typeof(SchedulerView).GetMethod(button + "_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty }), answers);
+            return Dialogs.Answer(() => Call(view, button + "_Click", null, EventArgs.Empty), answers);
         }
 
         ScheduledTransaction Scheduled(string payee)
@@ -96,9 +91,10 @@ namespace VELTEVIA.Tests.Scheduler
         {
             object controller = program.Controller(typeof(RegisterWorkItemController).FullName);
             RegisterView register = Field<RegisterView>(controller, "registerView");
-            VELTEVIAGridRows(register).ActiveRow = VELTEVIAGridRows(register).Rows.Cast<UltraGridRow>().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
+            UltraGrid transactions = Field<UltraGrid>(register, "ultraGrid1");
+            transactions.ActiveRow = transactions.Rows.Cast<UltraGridRow>().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");
 
-            var shown = Dialogs.Answer(() => typeof(RegisterView).GetMethod("toolStripMenuMakeRecurring_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(register, new object[] { null, EventArgs.Empty }), "buttonOK");
+            var shown = Dialogs.Answer(() => Call(register, "toolStripMenuMakeRecurring_Click", null, EventArgs.Empty), "buttonOK");
 
             Assert.Equal(new[] { "Scheduled Transaction" }, shown);
             ScheduledTransaction grocer = Scheduled("Grocer");
@@ -113,7 +109,7 @@ namespace VELTEVIA.Tests.Scheduler
             var gym = new ScheduledTransaction(package, package.Accounts.ActiveAccount) { Payee = "Gym", Outflow = 35m, Frequency = ScheduledTransactionFrequency.Weekly, Date = DateTime.Today.AddDays(-8) };
             package.ScheduledTransactions.Add(gym);
 
-            program.FileModule.GetType().GetMethod("OnDateChanged").Invoke(program.FileModule, new object[] { null, EventArgs.Empty });
+            Call(program.FileModule, "OnDateChanged", null, EventArgs.Empty);
 
             Assert.Equal(new[] { DateTime.Today.AddDays(-8), DateTime.Today.AddDays(-1) }, package.Transactions.Cast<Transaction>().Where(t => t.Payee == "Gym").Select(t => t.Date).OrderBy(d => d));
             Assert.Equal(DateTime.Today.AddDays(6), gym.Date);
@@ -130,11 +126,6 @@ namespace VELTEVIA.Tests.Scheduler
             Assert.Equal(new DateTime(2026, 5, 8), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.Every4Weeks, tenth, 0));
             Assert.Equal(new DateTime(2026, 4, 24), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.EveryOtherWeek, tenth, 0));
             Assert.Equal(new DateTime(2026, 10, 10), ScheduledTransaction.GetNextOccurrence(ScheduledTransactionFrequency.TwiceAYear, tenth, 0));
-        }
-
-        static UltraGrid VELTEVIAGridRows(RegisterView register)
-        {
-            return Field<UltraGrid>(register, "ultraGrid1");
         }
     }
 }
