@@ -271,7 +271,8 @@ namespace Infragistics.Win
         /// <summary>
         /// The position in the list of the item whose text is being edited (or of the value's
         /// item when not editing); -1 for none. Setting it puts that item's text into the editor
-        /// (an out-of-range index clears the text while editing).
+        /// (an out-of-range index clears the text while editing); setting the index it already
+        /// has changes nothing, so a typed text that no item has stays.
         /// </summary>
         public int SelectedIndex
         {
@@ -290,6 +291,10 @@ namespace Infragistics.Win
             }
             set
             {
+                if (value == this.SelectedIndex)
+                {
+                    return;
+                }
                 ValueList list = this.ResolvedValueList;
                 IList<ValueListItem> items = list == null ? null : list.GetItems();
                 if (items != null && value >= 0 && value < items.Count)

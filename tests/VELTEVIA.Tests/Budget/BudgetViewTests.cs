@@ -69,6 +69,19 @@ namespace VELTEVIA.Tests.Budget
         }
 
         [Fact]
+        public void TheShownBudgetHeadersHoldNoLabelTheRowLayoutLeavesOut()
+        {
+            program.Shell.StartPosition = FormStartPosition.Manual;
+            program.Shell.Location = new System.Drawing.Point(4000, 0);
+            program.Shell.Show();
+            Application.DoEvents();
+
+            DataGridView shown = grid.Controls.OfType<DataGridView>().Single();
+            Assert.Contains(shown.Columns.Cast<DataGridViewColumn>(), c => c.Name == "DisplayName");
+            Assert.All(shown.Columns.Cast<DataGridViewColumn>(), c => Assert.Equal("", c.HeaderText));
+        }
+
+        [Fact]
         public void ABudgetedAmountChangesTheMonthsTotalAndTheFollowingMonthsBalance()
         {
             decimal total = Month(0).TotalBudgeted;

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -86,6 +87,74 @@ namespace VELTEVIA.Tests.Register
             Assert.Equal(40m, Account("Wallet").Balance);
             Assert.Equal("Starting Balance", package.Transactions.Single(t => t.Account == Account("Wallet")).Memo);
             Assert.Contains(tabs.Tabs.Cast<UltraTab>(), t => t.Text.StartsWith("Wallet"));
+        }
+
+        [Fact]
+        public void OnANewBudgetAPressOnTheOnlyTabPlusOpensTheAccountDialog()
+        {
+            Dialogs.Answer(() => program.Execute("FileNew"), "buttonOK");
+            ShowShell();
+            UltraTabControl tabs = Field<UltraTabControl>(view, "ultraTabControl1");
+            Assert.Equal(new[] { "+" }, tabs.Tabs.Cast<UltraTab>().Select(t => t.Text));
+            Rectangle plus = tabs.GetTabRect(0);
+
+            var shown = Dialogs.Answer(() => Call(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, plus.X + 4, plus.Y + 4, 0)), "textBoxName=Checking", "textBoxStartingBalance=1000", "buttonOK");
+
+            Assert.Single(shown);
+            Assert.Equal(1000m, program.DataManager.CurrentPackageManager.Package.Accounts.Cast<Account>().Single(a => a.Name == "Checking").Balance);
+        }
+
+        /// <summary>Shows the shell off the screen, where the pointer does not reach it.</summary>
+        void ShowShell()
+        {
+            program.Shell.StartPosition = FormStartPosition.Manual;
+            program.Shell.Location = new Point(4000, 0);
+            program.Shell.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>The register's grid as the user sees it, its shell shown; the add row is the view's first row.</summary>
+        DataGridView ShownGrid()
+        {
+            ShowShell();
+            DataGridView shown = grid.Controls.OfType<DataGridView>().Single();
+            shown.Focus();
+            return shown;
+        }
+
+        static void Type(DataGridView shown, string column, string text)
+        {
+            shown.CurrentCell = shown[shown.Columns[column].Index, 0];
+            Assert.True(shown.BeginEdit(true));
+            shown.EditingControl.Text = text;
+        }
+
+        [Fact]
+        public void ANewPayeeAndACategoryTypedIntoTheAddRowAreKept()
+        {
+            DataGridView shown = ShownGrid();
+
+            Type(shown, "Payee", "Corner Shop");
+            Type(shown, "Category", "Everyday Expenses: Groceries");
+            Type(shown, "Memo", "milk");
+
+            Assert.Equal("Corner Shop", grid.ActiveRow.Cells["Payee"].Value);
+            Assert.Same(package.MasterCategories.FindSubCategory("Everyday Expenses", "Groceries"), grid.ActiveRow.Cells["Category"].Value);
+        }
+
+        [Fact]
+        public void EnterInTheLastCellOfTheAddRowCommitsItsTransaction()
+        {
+            decimal balance = Account("Checking").Balance;
+            DataGridView shown = ShownGrid();
+
+            Type(shown, "Payee", "Employer");
+            Type(shown, "Inflow", "200");
+            Call(shown, "ProcessDialogKey", Keys.Enter);
+            Application.DoEvents();
+
+            Assert.Equal(balance + 200m, Account("Checking").Balance);
+            Assert.False(grid.Rows.Any(r => r.IsAddRow));
         }
 
         [Fact]

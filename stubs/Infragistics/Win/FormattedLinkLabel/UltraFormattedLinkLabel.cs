@@ -1,6 +1,7 @@
 // A plain stand-in for the Infragistics control suite, which cannot be had. Written from the
 // program's calls; it holds only the members that the projects here use.
 using System;
+using System.Drawing;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -89,6 +90,19 @@ namespace Infragistics.Win.FormattedLinkLabel
         {
             get { return this.useAppStyling; }
             set { this.useAppStyling = value; }
+        }
+
+        /// <summary>
+        /// The size the label takes: with a maximum width, the text wraps at that width and the
+        /// label grows in height to show all of it.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (this.MaximumSize.Width > 0 && (proposedSize.Width <= 1 || proposedSize.Width > this.MaximumSize.Width))
+            {
+                proposedSize.Width = this.MaximumSize.Width;
+            }
+            return base.GetPreferredSize(proposedSize);
         }
 
         /// <summary>

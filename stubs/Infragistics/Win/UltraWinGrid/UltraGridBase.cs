@@ -316,9 +316,9 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>
-        /// The rows shown, top to bottom: for each row collection its template add row first,
-        /// then its rows that are neither hidden nor filtered out, each followed by its child
-        /// rows when expanded.
+        /// The rows shown, top to bottom: for each row collection its template add row (or the row
+        /// being added from it) first, then its rows that are neither hidden nor filtered out,
+        /// each followed by its child rows when expanded.
         /// </summary>
         internal List<UltraGridRow> GetShownRows()
         {
@@ -329,13 +329,16 @@ namespace Infragistics.Win.UltraWinGrid
 
         static void AddShownRows(RowsCollection collection, List<UltraGridRow> result)
         {
+            // A row being added from the template add row stands in its place until it is committed.
+            UltraGridRow adding = null;
             if (collection.TemplateAddRow != null)
             {
-                result.Add(collection.TemplateAddRow);
+                adding = collection.AllRows.Find(delegate(UltraGridRow row) { return row.IsAddRow && !row.IsDeleted; });
+                result.Add(adding ?? collection.TemplateAddRow);
             }
             foreach (UltraGridRow row in collection.AllRows.ToArray())
             {
-                if (!row.IsShown)
+                if (row == adding || !row.IsShown)
                 {
                     continue;
                 }

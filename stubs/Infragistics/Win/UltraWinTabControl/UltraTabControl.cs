@@ -17,7 +17,8 @@ namespace Infragistics.Win.UltraWinTabControl
     /// <para>
     /// Selecting a tab (a click, <see cref="UltraTab.Selected"/>) raises ActiveTabChanging and
     /// SelectedTabChanging, either of which may cancel, then SelectedTabChanged. Removing tabs
-    /// raises only SelectedTabChanged, and not when no tab is left. Dragging a tab onto
+    /// raises only SelectedTabChanged, and not when no tab is left; a tab selected that way (the
+    /// only tab, say) is not active yet, so a click on it raises ActiveTabChanging. Dragging a tab onto
     /// another (with <see cref="AllowTabMoving"/>) moves it there and raises TabMoved. The
     /// pointer entering or leaving a tab raises MouseEnterElement or MouseLeaveElement with an
     /// element whose context is the tab. Appearances and the draw filter are kept only.
@@ -72,6 +73,7 @@ namespace Infragistics.Win.UltraWinTabControl
         readonly ElementMouseTracker mouseTracker = new ElementMouseTracker();
         UltraTabSharedControlsPage sharedControlsPage;
         UltraTab lastSelected;
+        UltraTab activeTab;
         bool selectingByCode;
         UltraTab draggedTab;
         Appearance appearance;
@@ -333,6 +335,7 @@ namespace Infragistics.Win.UltraWinTabControl
             {
                 return;
             }
+            this.activeTab = tab;
             this.selectingByCode = true;
             try
             {
@@ -421,9 +424,13 @@ namespace Infragistics.Win.UltraWinTabControl
             if (!this.selectingByCode && e.TabPage != null && e.Action == TabControlAction.Selecting)
             {
                 UltraTab tab = e.TabPage.Tag as UltraTab;
-                if (tab != null && tab != this.lastSelected && !this.RaiseChanging(tab))
+                if (tab != null && tab != this.lastSelected)
                 {
-                    e.Cancel = true;
+                    e.Cancel = !this.RaiseChanging(tab);
+                    if (!e.Cancel)
+                    {
+                        this.activeTab = tab;
+                    }
                 }
             }
             base.OnSelecting(e);
@@ -515,11 +522,22 @@ namespace Infragistics.Win.UltraWinTabControl
         }
 
         /// <summary>
-        /// Notes the tab pressed, for moving it.
+        /// Notes the tab pressed, for moving it; a press on the selected tab that is not active
+        /// yet activates it (ActiveTabChanging may cancel).
         /// </summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             this.draggedTab = e.Button == MouseButtons.Left ? this.TabFromPoint(e.Location) : null;
+            UltraTab pressed = this.draggedTab;
+            if (pressed != null && pressed == this.SelectedTab && pressed != this.activeTab)
+            {
+                ActiveTabChangingEventArgs active = new ActiveTabChangingEventArgs(pressed);
+                this.OnActiveTabChanging(active);
+                if (!active.Cancel)
+                {
+                    this.activeTab = pressed;
+                }
+            }
             base.OnMouseDown(e);
         }
 
