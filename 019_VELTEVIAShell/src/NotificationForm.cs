@@ -7,8 +7,8 @@ using VELTEVIA.Common;
 namespace VELTEVIA.Shell
 {
 	/// <summary>
-	/// Tells the user about a notification the update server published: its page opens in the
-	/// browser, and the user can choose not to see it again.
+	/// Tells the user about a notification the update server published, in the size it gives: its
+	/// page opens in the browser, and the user can choose not to see it again.
 	/// </summary>
 	public class NotificationForm : Form
 	{
@@ -24,17 +24,18 @@ namespace VELTEVIA.Shell
 			this.settingsService = settingsService;
 			InitializeComponent();
 			this.linkNotification.Text = info.notificationUrl.ToString();
+			this.ClientSize = info.notificationSize;
 		}
 
 		private void InitializeComponent()
 		{
-			this.linkNotification = new LinkLabel { Name = "linkNotification", Location = new Point(12, 12), Size = new Size(400, 40) };
+			this.ClientSize = new Size(424, 125);
+			this.linkNotification = new LinkLabel { Name = "linkNotification", Location = new Point(12, 12), Size = new Size(400, 40), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
 			this.linkNotification.LinkClicked += new LinkLabelLinkClickedEventHandler(this.linkNotification_LinkClicked);
-			this.checkBoxDontShowAgain = new CheckBox { Name = "checkBoxDontShowAgain", Text = "Don't show this notification again", Location = new Point(12, 60), Size = new Size(300, 20) };
-			this.buttonClose = new Button { Name = "buttonClose", Text = "Close", DialogResult = DialogResult.OK, Location = new Point(337, 90) };
+			this.checkBoxDontShowAgain = new CheckBox { Name = "checkBoxDontShowAgain", Text = "Don't show this notification again", Location = new Point(12, 60), Size = new Size(300, 20), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+			this.buttonClose = new Button { Name = "buttonClose", Text = "Close", DialogResult = DialogResult.OK, Location = new Point(337, 90), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
 			this.Controls.AddRange(new Control[] { this.linkNotification, this.checkBoxDontShowAgain, this.buttonClose });
 			this.AcceptButton = this.buttonClose;
-			this.ClientSize = new Size(424, 125);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;

@@ -58,13 +58,27 @@ namespace VELTEVIA.Tests.Scheduler
         }
 
         [Fact]
-        public void EditChangesTheSelectedScheduledTransaction()
+        public void EditChangesTheRowShownSelectedAndALaterCancelKeepsTheChange()
         {
-            grid.ActiveRow = grid.Rows[0];
-
             Click("buttonEdit", "textBoxAmount=950", "buttonOK");
+            Click("buttonEdit", "buttonCancel");
 
             Assert.Equal(950m, Scheduled("Landlord").Outflow);
+        }
+
+        [Fact]
+        public void TheAmountGoesToTheFieldOfTheChosenType()
+        {
+            var rent = new ScheduledTransaction(package, package.Accounts.ActiveAccount);
+            ITransactionEditView edit = TransactionEditView.CreateViewForNewTransaction(package, rent);
+            edit.Amount = "100";
+            edit.RadioButtonOutflowChecked = true;
+
+            Assert.True(Field<TransactionEditViewPresenter>(edit, "presenter").ClickOKButton());
+
+            Assert.Contains(rent, package.ScheduledTransactions.Cast<ScheduledTransaction>());
+            Assert.Equal(100m, rent.Outflow);
+            Assert.Equal(0m, rent.Inflow);
         }
 
         [Fact]

@@ -69,6 +69,7 @@ namespace VELTEVIA.SchedulerModule.WorkItems.Scheduler
 		{
 			package = data;
 			ultraGrid1.DataSource = data == null ? null : data.ScheduledTransactions;
+			ActivateFirstRowIfNone();
 			buttonNew.Enabled = data != null;
 			buttonEdit.Enabled = data != null;
 			buttonDelete.Enabled = data != null;
@@ -79,9 +80,22 @@ namespace VELTEVIA.SchedulerModule.WorkItems.Scheduler
 			get { return ultraGrid1.ActiveRow == null ? null : ultraGrid1.ActiveRow.ListObject as ScheduledTransaction; }
 		}
 
+		/// <summary>
+		/// With no active row (none clicked yet, or the active one deleted), the first row, which
+		/// the grid shows selected, becomes the active one.
+		/// </summary>
+		private void ActivateFirstRowIfNone()
+		{
+			if (ultraGrid1.ActiveRow == null && ultraGrid1.Rows.Count > 0)
+			{
+				ultraGrid1.ActiveRow = ultraGrid1.Rows[0];
+			}
+		}
+
 		private void AddNew(ScheduledTransaction transaction)
 		{
 			TransactionEditView.CreateViewForNewTransaction(package, transaction).ShowDialog(this.ParentForm);
+			ActivateFirstRowIfNone();
 		}
 
 		private void buttonNew_Click(object sender, EventArgs e)
@@ -102,6 +116,7 @@ namespace VELTEVIA.SchedulerModule.WorkItems.Scheduler
 			if (SelectedTransaction != null)
 			{
 				package.ScheduledTransactions.Remove(SelectedTransaction);
+				ActivateFirstRowIfNone();
 			}
 		}
 

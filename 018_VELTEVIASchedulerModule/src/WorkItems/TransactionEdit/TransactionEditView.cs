@@ -59,8 +59,8 @@ namespace VELTEVIA.SchedulerModule.WorkItems.TransactionEdit
             lastCategoryValue = (ultraComboEditorCategory.Value as SubCategory);
             currentCategoryValue = (ultraComboEditorCategory.Value as SubCategory);
             // This must be set before BindFields, because BindFields binds the amount box to
-            // Outflow or Inflow depending on this radio button. The binding is made once, so
-            // toggling the radio afterwards does not rebind the amount.
+            // Outflow or Inflow depending on this radio button. The binding is made once; the
+            // presenter puts the amount into the field of the radio chosen when OK is accepted.
             radioButtonOutflow.Checked = transaction.Outflow != 0;
             BindFields();
             // Handlers are attached after binding so the initial Value assignments in BindFields

@@ -174,6 +174,10 @@ namespace VELTEVIA.SchedulerModule.WorkItems.TransactionEdit
                 }
             }
 
+            // The amount goes to the field of the chosen type; the other one is cleared.
+            transaction.Outflow = View.RadioButtonOutflowChecked ? amount : 0;
+            transaction.Inflow = View.RadioButtonOutflowChecked ? 0 : amount;
+
 
             // The twice-a-month anchor day is taken from the date before the start date is reset.
             transaction.TwiceAMonthStartDay = transaction.Date.Day;
@@ -240,12 +244,12 @@ namespace VELTEVIA.SchedulerModule.WorkItems.TransactionEdit
             bool returnValue = ValidateAndReadFieldValues();
             if (returnValue)
             {
-                // An edit needs no Add here; EndEdit is called only on the new-transaction path.
+                // An edit needs no Add here; both end the edit begun when the dialog opened.
                 if (editType == EditType.NewTransaction)
                 {
                     AddNew();
-                    transaction.EndEdit();
                 }
+                transaction.EndEdit();
             }
             return returnValue;
         }
