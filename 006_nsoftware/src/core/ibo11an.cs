@@ -9,8 +9,8 @@ using nsoftware.core.j2cs;
 /// <para>
 /// Text is fed one character at a time through bi (a, k and h feed many). Start and end tags are
 /// reported through the virtual bk and bl, whose base versions build the tree, so a subclass
-/// that overrides them (ibo11ca) sees every tag before the tree does. An end tag that does not
-/// close the innermost open element is error 10201. Processing instructions, comments and
+/// that overrides them (ibo11ca) sees every tag before the tree does. End tags may be left out,
+/// as SGML does (see EndTag); an end tag that names no element is error 10201. Processing instructions, comments and
 /// declarations are skipped; text outside the top element is ignored. Element text is kept as
 /// written and entity references are resolved when it is read (ab).
 /// </para>
@@ -18,10 +18,10 @@ using nsoftware.core.j2cs;
 /// Paths (j moves, c tests): a leading "/" starts at the document, whose only child is the top
 /// element, so "/OFX/BANKMSGSRSV1" names the top element first (error 209 when it differs).
 /// Steps are separated by "/": a name selects the first child of that name ("NAME[n]" the n-th),
-/// "[n]" the n-th child (1-based), ".." the parent and "." the element itself. Empty steps are
-/// skipped, so a trailing "/" changes nothing and "" names the current element. A step that
-/// cannot be followed (a missing child, an index out of range, ".." above the document) is error
-/// 207; j then leaves the position where it was.
+/// "[n]" the n-th child (1-based), ".." the parent (the document stays the document) and "." the
+/// element itself. Empty steps are skipped, so a trailing "/" changes nothing and "" names the
+/// current element. A step that cannot be followed (a missing child, an index out of range) is
+/// error 207; j then leaves the position where it was.
 /// </para>
 /// </summary>
 internal class ibo11an : IDisposable {
@@ -351,13 +351,34 @@ internal class ibo11an : IDisposable {
     }
 
     /// <summary>
-    /// Handles an end tag: it must close the innermost open element (error 10201 otherwise).
+    /// Handles an end tag, as SGML leaves end tags out: one for an open element closes it and the
+    /// elements open inside it; one for an element closed earlier without children (taken for a
+    /// leaf, as ibo11ca takes every tag it does not know) makes the elements that followed it its
+    /// children. Error 10201 when it names neither.
     /// </summary>
     private void EndTag(string qualifiedName) {
-        if (this.open == this.document || qualifiedName != this.open.QualifiedName) {
-            throw new ibo11l(10201);
+        for (Node node = this.open; node != this.document; node = node.Parent) {
+            if (node.QualifiedName == qualifiedName) {
+                while (this.open != node) {
+                    this.bl(ibo11n.a(this.open.Namespace), ibo11n.a(this.open.Prefix), ibo11n.a(this.open.Name), false);
+                }
+                this.bl(ibo11n.a(node.Namespace), ibo11n.a(node.Prefix), ibo11n.a(node.Name), false);
+                return;
+            }
         }
-        this.bl(ibo11n.a(this.open.Namespace), ibo11n.a(this.open.Prefix), ibo11n.a(this.open.Name), false);
+        List<Node> siblings = this.open.Children;
+        for (int i = siblings.Count - 1; i >= 0; i--) {
+            Node leaf = siblings[i];
+            if (leaf.QualifiedName == qualifiedName && leaf.Children.Count == 0) {
+                for (int j = i + 1; j < siblings.Count; j++) {
+                    siblings[j].Parent = leaf;
+                    leaf.Children.Add(siblings[j]);
+                }
+                siblings.RemoveRange(i + 1, siblings.Count - i - 1);
+                return;
+            }
+        }
+        throw new ibo11l(10201);
     }
 
     private static List<KeyValuePair<string, string>> ParseAttributes(string tag, int position) {
@@ -498,11 +519,9 @@ internal class ibo11an : IDisposable {
                 continue;
             }
             if (step == "..") {
-                if (node.Parent == null) {
-                    error = 207;
-                    return null;
+                if (node.Parent != null) {
+                    node = node.Parent;
                 }
-                node = node.Parent;
                 atTop = false;
                 continue;
             }
