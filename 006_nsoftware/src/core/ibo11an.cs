@@ -10,9 +10,9 @@ using nsoftware.core.j2cs;
 /// Text is fed one character at a time through bi (a, k and h feed many). Start and end tags are
 /// reported through the virtual bk and bl, whose base versions build the tree, so a subclass
 /// that overrides them (ibo11ca) sees every tag before the tree does. End tags may be left out,
-/// as SGML does (see EndTag); an end tag that names no element is error 10201. Processing instructions, comments and
-/// declarations are skipped; text outside the top element is ignored. Element text is kept as
-/// written and entity references are resolved when it is read (ab).
+/// as SGML does (see EndTag); an end tag that names no element is error 10201. Processing
+/// instructions, comments and declarations are skipped; text outside the top element is ignored.
+/// Element text is kept as written and entity references are resolved when it is read (ab).
 /// </para>
 /// <para>
 /// Paths (j moves, c tests): a leading "/" starts at the document, whose only child is the top

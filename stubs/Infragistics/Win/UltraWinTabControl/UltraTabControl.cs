@@ -18,8 +18,8 @@ namespace Infragistics.Win.UltraWinTabControl
     /// Selecting a tab (a click, <see cref="UltraTab.Selected"/>) raises ActiveTabChanging and
     /// SelectedTabChanging, either of which may cancel, then SelectedTabChanged. Removing tabs
     /// raises only SelectedTabChanged, and not when no tab is left; a tab selected that way (the
-    /// only tab, say) is not active yet, so a click on it raises ActiveTabChanging. Dragging a tab onto
-    /// another (with <see cref="AllowTabMoving"/>) moves it there and raises TabMoved. The
+    /// only tab, say) is not active yet, so a click on it raises ActiveTabChanging. Dragging a
+    /// tab onto another (with <see cref="AllowTabMoving"/>) moves it there and raises TabMoved. The
     /// pointer entering or leaving a tab raises MouseEnterElement or MouseLeaveElement with an
     /// element whose context is the tab. Appearances and the draw filter are kept only.
     /// </para>
