@@ -71,10 +71,7 @@ namespace VELTEVIA.Tests.Budget
         [Fact]
         public void TheShownBudgetHeadersHoldNoLabelTheRowLayoutLeavesOut()
         {
-            program.Shell.StartPosition = FormStartPosition.Manual;
-            program.Shell.Location = new System.Drawing.Point(4000, 0);
-            program.Shell.Show();
-            Application.DoEvents();
+            program.ShowOffScreen();
 
             DataGridView shown = grid.Controls.OfType<DataGridView>().Single();
             Assert.Contains(shown.Columns.Cast<DataGridViewColumn>(), c => c.Name == "DisplayName");

@@ -48,6 +48,18 @@ namespace VELTEVIA.Tests.Helpers
             OnShellLoaded(Shell);
         }
 
+        /// <summary>
+        /// Shows the shell off the screen, where the pointer does not reach it, so its views make
+        /// their windows (and the grids their shown rows).
+        /// </summary>
+        public void ShowOffScreen()
+        {
+            Shell.StartPosition = FormStartPosition.Manual;
+            Shell.Location = new System.Drawing.Point(4000, 0);
+            Shell.Show();
+            Application.DoEvents();
+        }
+
         public IDataManagerService DataManager
         {
             get { return RootWorkItem.Services.Get<IDataManagerService>(); }

@@ -93,7 +93,7 @@ namespace VELTEVIA.Tests.Register
         public void OnANewBudgetAPressOnTheOnlyTabPlusOpensTheAccountDialog()
         {
             Dialogs.Answer(() => program.Execute("FileNew"), "buttonOK");
-            ShowShell();
+            program.ShowOffScreen();
             UltraTabControl tabs = Field<UltraTabControl>(view, "ultraTabControl1");
             Assert.Equal(new[] { "+" }, tabs.Tabs.Cast<UltraTab>().Select(t => t.Text));
             Rectangle plus = tabs.GetTabRect(0);
@@ -104,19 +104,10 @@ namespace VELTEVIA.Tests.Register
             Assert.Equal(1000m, program.DataManager.CurrentPackageManager.Package.Accounts.Cast<Account>().Single(a => a.Name == "Checking").Balance);
         }
 
-        /// <summary>Shows the shell off the screen, where the pointer does not reach it.</summary>
-        void ShowShell()
-        {
-            program.Shell.StartPosition = FormStartPosition.Manual;
-            program.Shell.Location = new Point(4000, 0);
-            program.Shell.Show();
-            Application.DoEvents();
-        }
-
         /// <summary>The register's grid as the user sees it, its shell shown; the add row is the view's first row.</summary>
         DataGridView ShownGrid()
         {
-            ShowShell();
+            program.ShowOffScreen();
             DataGridView shown = grid.Controls.OfType<DataGridView>().Single();
             shown.Focus();
             return shown;
