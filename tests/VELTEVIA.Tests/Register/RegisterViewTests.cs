@@ -149,6 +149,47 @@ namespace VELTEVIA.Tests.Register
         }
 
         [Fact]
+        public void AClickOnTheAddRowWhileAnotherRowIsBeingEditedMovesTheEditingThere()
+        {
+            DataGridView shown = ShownGrid();
+            int memo = shown.Columns["Memo"].Index;
+            shown.CurrentCell = shown[memo, 1];
+            Assert.True(shown.BeginEdit(true));
+
+            shown.CurrentCell = shown[memo, 0];
+            Application.DoEvents();
+
+            Assert.True(shown.BeginEdit(true));
+            Assert.True(grid.ActiveRow.IsAddRow);
+        }
+
+        [Fact]
+        public void TypingInAPayeeCellCompletesItFromThePayeeList()
+        {
+            DataGridView shown = ShownGrid();
+            Type(shown, "Payee", "G");
+            ComboBox combo = (ComboBox)shown.EditingControl;
+            combo.Select(1, 0);
+
+            Call(combo, "OnKeyPress", new KeyPressEventArgs('r'));
+            shown.EndEdit();
+
+            Assert.Equal("Grocer", grid.ActiveRow.Cells["Payee"].Value);
+        }
+
+        [Fact]
+        public void OnANewBudgetTheRegistersColumnsFollowTheGridsWidth()
+        {
+            RunningProgram fresh = RunningProgram.Launch();
+            Dialogs.Answer(() => fresh.Execute("FileNew"), "buttonOK");
+            VELTEVIAGrid register = Field<VELTEVIAGrid>(Field<RegisterView>(fresh.Controller(typeof(RegisterWorkItemController).FullName), "registerView"), "ultraGrid1");
+
+            register.Width = 800;
+
+            Assert.InRange(register.DisplayLayout.Bands[0].Columns["Payee"].Width, 100, 800);
+        }
+
+        [Fact]
         public void MarkAsClearedMarksTheSelectedTransaction()
         {
             grid.ActiveRow = grid.Rows.GetFilteredInNonGroupByRows().Single(r => ((Transaction)r.ListObject).Payee == "Grocer");

@@ -423,7 +423,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         bool BindingSuspended
         {
-            get { return this.hookedBindingSource != null && this.hookedBindingSource.IsBindingSuspended; }
+            // Mono reports the binding of an empty list as suspended too; it is not.
+            get { return this.hookedBindingSource != null && this.hookedBindingSource.IsBindingSuspended && this.hookedBindingSource.Count > 0; }
         }
 
         /// <summary>

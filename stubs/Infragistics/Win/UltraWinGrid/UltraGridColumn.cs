@@ -79,12 +79,13 @@ namespace Infragistics.Win.UltraWinGrid
             this.initialSortPosition = sortPosition;
             this.CellActivation = Activation.AllowEdit;
             this.TabStop = true;
+            this.AutoEdit = true;
         }
 
         /// <summary>Whether the user may filter by this column; Default takes the override's.</summary>
         public DefaultableBoolean AllowRowFiltering { get; set; }
 
-        /// <summary>Whether typing completes the text from the value list's items.</summary>
+        /// <summary>Whether typing completes the text from the value list's items (on by default).</summary>
         public bool AutoEdit { get; set; }
 
         /// <summary>How the column is sized to its contents.</summary>
