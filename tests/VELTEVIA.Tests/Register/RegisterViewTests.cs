@@ -222,10 +222,8 @@ namespace VELTEVIA.Tests.Register
         public void ThePayeeRulesEditorOpensOnThePayeeAskedForAndAppliesItsRenamingRules()
         {
             package.PayeeManager.AllPayees.Cast<Payee>().Single(p => p.Name == "Grocer").RenameConditions.Add(new StringCondition(StringOperator.Contains, "Mart"));
-            using (var editor = new PayeeRulesEditorForm(package, "Grocer"))
+            using (var editor = ShownEditor("Grocer"))
             {
-                editor.Show();
-                Application.DoEvents();
                 var payees = Field<UltraGrid>(editor, "payeeGrid");
                 Assert.Equal("Grocer", ((Payee)payees.ActiveRow.ListObject).Name);
 
@@ -235,6 +233,68 @@ namespace VELTEVIA.Tests.Register
                 Assert.DoesNotContain(package.Transactions, t => t.Payee == "Mart");
                 Assert.Equal(2, package.Transactions.Count(t => t.Payee == "Grocer"));
             }
+        }
+
+        /// <summary>The payee rules editor as the register opens it for <paramref name="payee"/>, shown.</summary>
+        PayeeRulesEditorForm ShownEditor(string payee)
+        {
+            var editor = new PayeeRulesEditorForm(package, payee);
+            editor.Show();
+            Application.DoEvents();
+            return editor;
+        }
+
+        [Fact]
+        public void ThePayeeRulesEditorOpenedWithoutAPayeeShowsTheFirstPayeesRules()
+        {
+            using (var editor = ShownEditor(""))
+            {
+                var payees = Field<UltraGrid>(editor, "payeeGrid");
+
+                Assert.Same(payees.Rows[0], payees.ActiveRow);
+                Assert.Equal("Payee rules: \"" + ((Payee)payees.Rows[0].ListObject).Name + "\"", Field<GroupBox>(editor, "groupBoxProperties").Text);
+            }
+        }
+
+        [Fact]
+        public void APressOnTheRenamingRulesWhileAPayeesListIsOpenEndsThatEditAndMovesThere()
+        {
+            using (var editor = ShownEditor("Grocer"))
+            {
+                DataGridView payees = Field<UltraGrid>(editor, "payeeGrid").Controls.OfType<DataGridView>().Single();
+                var rules = Field<UltraGrid>(editor, "renamingRulesGrid");
+                DataGridView rulesView = rules.Controls.OfType<DataGridView>().Single();
+                payees.Focus();
+                payees.CurrentCell = payees[payees.Columns["Name"].Index, payees.CurrentCell.RowIndex];
+                Assert.True(payees.BeginEdit(true));
+                Cursor.Position = rulesView.PointToScreen(Center(rulesView.GetCellDisplayRectangle(0, 0, false)));
+
+                Call(payees.EditingControl, "OnDropDownClosed", System.EventArgs.Empty);
+                Application.DoEvents();
+
+                Assert.False(payees.IsCurrentCellInEditMode);
+                Assert.True(rulesView.Focused);
+                Assert.Equal(0, rulesView.CurrentCell.RowIndex);
+            }
+        }
+
+        [Fact]
+        public void ARenamingRuleCommittedWithoutAnOperandIsDropped()
+        {
+            using (var editor = ShownEditor("Grocer"))
+            {
+                var rules = Field<UltraGrid>(editor, "renamingRulesGrid");
+                rules.ActiveRow = rules.Rows.TemplateAddRow;
+
+                rules.PerformAction(UltraGridAction.CommitRow);
+
+                Assert.Single(package.PayeeManager.AllPayees.Cast<Payee>().Single(p => p.Name == "Grocer").RenameConditions);
+            }
+        }
+
+        static Point Center(Rectangle rectangle)
+        {
+            return new Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
         }
 
         [Fact]

@@ -507,10 +507,11 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>
-        /// Commits a row: leaves edit mode in it; with changes, BeforeRowUpdate (cancelable; a
-        /// cancelled update is thrown away or kept as <see cref="UltraWinGrid.RowUpdateCancelAction"/>
-        /// says), then the item's EndEdit (and the list's EndNew for an added row) and
-        /// AfterRowUpdate. Without changes an open edit is just ended.
+        /// Commits a row: leaves edit mode in it; with changes, or for an added row,
+        /// BeforeRowUpdate (cancelable; a cancelled update is thrown away or kept as
+        /// <see cref="UltraWinGrid.RowUpdateCancelAction"/> says), then the item's EndEdit (and
+        /// the list's EndNew for an added row) and AfterRowUpdate. Without changes an open edit
+        /// of a row that was there is just ended.
         /// </summary>
         internal bool UpdateRow(UltraGridRow row)
         {
@@ -526,9 +527,9 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 return false;
             }
-            if (!row.DataChanged)
+            if (!row.DataChanged && !row.IsAddRow)
             {
-                if (row.InRowEdit || row.IsAddRow)
+                if (row.InRowEdit)
                 {
                     this.EndRowEdit(row);
                 }

@@ -39,6 +39,7 @@ namespace Infragistics.Win.UltraWinGrid
         bool initializing;
         bool bindPending;
         bool rebindPending;
+        bool activateFirstRowPending;
         BindingSource hookedBindingSource;
         object layoutInitializedFor;
         UltraGridUIElement mainElement;
@@ -486,8 +487,34 @@ namespace Infragistics.Win.UltraWinGrid
                 this.OnInitializeLayout(new InitializeLayoutEventArgs(this.displayLayout));
             }
             this.rows.Bind(list);
+            this.activateFirstRowPending = true;
             this.DirtyElements();
             this.Invalidate();
+        }
+
+        /// <summary>
+        /// Once after binding, when the grid is shown without an active row, its first row (the
+        /// binding's current item) becomes the active row.
+        /// </summary>
+        internal void ActivateFirstRowAfterBinding()
+        {
+            if (!this.activateFirstRowPending)
+            {
+                return;
+            }
+            this.activateFirstRowPending = false;
+            if (this.activeRow != null)
+            {
+                return;
+            }
+            foreach (UltraGridRow row in this.rows.AllRows)
+            {
+                if (row.IsShown && !row.IsDeleted && !row.IsAddRow)
+                {
+                    this.SetActiveRow(row);
+                    return;
+                }
+            }
         }
 
         IList ResolveList()
