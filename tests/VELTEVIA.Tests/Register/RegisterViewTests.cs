@@ -267,10 +267,13 @@ namespace VELTEVIA.Tests.Register
                 payees.Focus();
                 payees.CurrentCell = payees[payees.Columns["Name"].Index, payees.CurrentCell.RowIndex];
                 Assert.True(payees.BeginEdit(true));
+                Point pointer = Cursor.Position;
                 Cursor.Position = rulesView.PointToScreen(Center(rulesView.GetCellDisplayRectangle(0, 0, false)));
 
                 Call(payees.EditingControl, "OnDropDownClosed", System.EventArgs.Empty);
                 Application.DoEvents();
+                // The pointer goes back, off where later tests show their forms.
+                Cursor.Position = pointer;
 
                 Assert.False(payees.IsCurrentCellInEditMode);
                 Assert.True(rulesView.Focused);
