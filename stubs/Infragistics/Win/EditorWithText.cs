@@ -82,13 +82,18 @@ namespace Infragistics.Win
         }
 
         /// <summary>
-        /// The text of a value: empty for null and DBNull, else its text in the current culture.
+        /// The text of a value: empty for null and DBNull, a date alone in the short date
+        /// pattern, else its text in the current culture.
         /// </summary>
         internal static string ToText(object value)
         {
             if (value == null || value is DBNull)
             {
                 return String.Empty;
+            }
+            if (value is DateTime)
+            {
+                return ((DateTime)value).ToShortDateString();
             }
             return Convert.ToString(value, CultureInfo.CurrentCulture);
         }

@@ -178,6 +178,18 @@ namespace VELTEVIA.Tests.Register
         }
 
         [Fact]
+        public void TheDateColumnShowsTheDateAloneInAndOutOfEditMode()
+        {
+            DataGridView shown = ShownGrid();
+            shown.CurrentCell = shown[shown.Columns["Date"].Index, 1];
+            string text = (string)shown.CurrentCell.FormattedValue;
+
+            Assert.Equal(System.DateTime.Parse(text).ToShortDateString(), text);
+            Assert.True(shown.BeginEdit(true));
+            Assert.Equal(text, shown.EditingControl.Text);
+        }
+
+        [Fact]
         public void OnANewBudgetTheRegistersColumnsFollowTheGridsWidth()
         {
             RunningProgram fresh = RunningProgram.Launch();

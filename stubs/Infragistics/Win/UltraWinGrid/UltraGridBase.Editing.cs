@@ -1192,7 +1192,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>
         /// The text of a cell out of edit mode: the value through the editor's data filter (owner
         /// to editor, editor to display); a value that is not text then shows as its value-list
-        /// item's text, or formatted with the column's Format, or as its own text.
+        /// item's text, or formatted with the column's Format, or as its own text (a date alone).
         /// </summary>
         internal string GetCellText(UltraGridCell cell)
         {
@@ -1231,7 +1231,7 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 return formattable.ToString(cell.Column.Format, CultureInfo.CurrentCulture);
             }
-            return Convert.ToString(shown, CultureInfo.CurrentCulture);
+            return EditorWithText.ToText(shown);
         }
 
         /// <summary>
