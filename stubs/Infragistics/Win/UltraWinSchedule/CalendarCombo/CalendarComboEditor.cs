@@ -57,15 +57,6 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
             return value;
         }
 
-        internal override void SetEditValue(object editorValue)
-        {
-            if (editorValue is DateTime)
-            {
-                editorValue = ((DateTime)editorValue).ToShortDateString();
-            }
-            base.SetEditValue(editorValue);
-        }
-
         internal override Control CreateDropDownControl()
         {
             this.calendar = new MonthCalendar();
