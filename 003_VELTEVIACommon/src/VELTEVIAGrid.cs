@@ -376,6 +376,10 @@ namespace VELTEVIA.Common {
                         case ')':
                         case '^':
                         case '~':
+                        case '{':
+                        case '}':
+                        case '[':
+                        case ']':
                             // These characters are special in SendKeys syntax and must be wrapped
                             // in braces to be typed literally.
                             text = "{" + key + "}";
