@@ -78,7 +78,7 @@ namespace VELTEVIA.Common {
                     args.Handled = false;
                     if (args.Context != null) {
                         UltraGridCell cell = args.Context as UltraGridCell;
-                        bool tempIsInEditMode = cell.IsInEditMode;
+                        bool tempIsInEditMode = cell != null && cell.IsInEditMode;
                     }
                     break;
             }
