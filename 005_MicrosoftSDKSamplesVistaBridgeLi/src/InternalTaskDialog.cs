@@ -711,6 +711,10 @@ namespace Microsoft.SDK.Samples.VistaBridge.Library
             {
                 this.Close();
             }
+            else
+            {
+                this.selectedButtonID = 0;
+            }
         }
 
         private void HandleRadioButtonClick(object sender, EventArgs e)
