@@ -1822,7 +1822,7 @@ namespace nsoftware.IBizOFX {
             IAsyncResult ar = invoker.BeginInvoke(OnConnectionStatus, new Object[]{this, e});
             Object obj = this;
             while (!ar.IsCompleted)
-              System.Threading.Monitor.Wait(obj, 10);
+              lock (obj) System.Threading.Monitor.Wait(obj, 10);
             // EndInvoke surfaces any exception thrown by the handler on the control's thread, so
             // it reaches the catch below just as a direct call would.
             invoker.EndInvoke(ar);
@@ -1861,7 +1861,7 @@ namespace nsoftware.IBizOFX {
             IAsyncResult ar = invoker.BeginInvoke(OnError, new Object[]{this, e});
             Object obj = this;
             while (!ar.IsCompleted)
-              System.Threading.Monitor.Wait(obj, 10);
+              lock (obj) System.Threading.Monitor.Wait(obj, 10);
             invoker.EndInvoke(ar);
           }
           else
@@ -1900,7 +1900,7 @@ namespace nsoftware.IBizOFX {
             IAsyncResult ar = invoker.BeginInvoke(OnSSLServerAuthentication, new Object[]{this, e});
             Object obj = this;
             while (!ar.IsCompleted)
-              System.Threading.Monitor.Wait(obj, 10);
+              lock (obj) System.Threading.Monitor.Wait(obj, 10);
             invoker.EndInvoke(ar);
           }
           else
@@ -1935,7 +1935,7 @@ namespace nsoftware.IBizOFX {
             IAsyncResult ar = invoker.BeginInvoke(OnSSLStatus, new Object[]{this, e});
             Object obj = this;
             while (!ar.IsCompleted)
-              System.Threading.Monitor.Wait(obj, 10);
+              lock (obj) System.Threading.Monitor.Wait(obj, 10);
             invoker.EndInvoke(ar);
           }
           else
