@@ -224,7 +224,9 @@ namespace nsoftware.core
 				a(node, node.ad(), output);
 				node.j(j2cs.ibo11n.a(".."));
 			}
-			a(tag, output);
+			if (!a(node)) {
+				a(tag, output);
+			}
 		}
 
 		public static bool a(ibo11an node)
