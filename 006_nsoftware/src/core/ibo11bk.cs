@@ -33,7 +33,7 @@ internal class ibo11bk {
                     }
                     // An unterminated placeholder is written out as its bare name; a non-numeric
                     // name parses as index 0, and an index outside the array throws.
-                    if (position == this.template.b()) {
+                    if (position == this.template.b() && (this.template.a(position - 1) != this.escapeChar || name.b() == 0)) {
                         output.e(name.c());
                     }
                     else {
