@@ -78,6 +78,8 @@ namespace VELTEVIA.ReportsModule
         {
             // Cleared each pass so sums start at zero; the list is rebuilt from scratch rather
             // than updated.
+            foreach (SpendingByCategoryEntry oldEntry in subCategoriesToSpendingEntries.Values)
+                oldEntry.Detach();
             subCategoriesToSpendingEntries.Clear();
             List<SpendingByCategoryEntry> unsortedEntryList = new List<SpendingByCategoryEntry>();
             foreach (Transaction transaction in observedTransactions)
@@ -179,6 +181,11 @@ namespace VELTEVIA.ReportsModule
             // reachable while it lives.
             watchedSubCategory.PropertyChanged += new PropertyChangedEventHandler(SubCategory_PropertyChanged);
 
+        }
+
+        internal void Detach()
+        {
+            watchedSubCategory.PropertyChanged -= new PropertyChangedEventHandler(SubCategory_PropertyChanged);
         }
 
         private void SubCategory_PropertyChanged(object sender, PropertyChangedEventArgs e)
