@@ -247,9 +247,9 @@ namespace VELTEVIA.BudgetModule
                 // Any indicator other than Ascending, including None, draws the descending image.
                 bool bAscending = (column.Column.SortIndicator == SortIndicator.Ascending);
                 Image img = bAscending ? this.sortIndicatorAscending : this.sortIndicatorDescending;
-                // The image is centred in the indicator's height. This Y value leaves out the
+                // The image is centred in the indicator's height. This Y value includes the
                 // indicator's own top offset.
-                int iYPos = SIindicatorElement.Rect.Height / 2 - img.Height / 2;
+                int iYPos = SIindicatorElement.Rect.Y + SIindicatorElement.Rect.Height / 2 - img.Height / 2;
                 drawParams.Graphics.DrawImage(img, new Rectangle(SIindicatorElement.Rect.X, iYPos, img.Width, img.Height), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel);
                 return true;
             }
