@@ -554,6 +554,7 @@ namespace VELTEVIA.BudgetModule
                     {
                         toolStripMenuAddNoteToCategory.Tag = masterCategory;
                         toolStripMenuAddNoteToCategory.Visible = true;
+                        toolStripMenuDeleteNoteFromCategory.Visible = true;
                         toolStripMenuAddNoteToCategory.Text = "Add/Edit note...";
                         if (string.IsNullOrEmpty(masterCategory.Note))
                         {
@@ -589,6 +590,7 @@ namespace VELTEVIA.BudgetModule
                         toolStripMenuAdd.Visible = true;
                         toolStripMenuAddNewMaster.Visible = true;
                         toolStripMenuMove.Visible = true;
+                        toolStripMenuDelete.Visible = true;
 
                         var subCategory = (SubCategory)cell.Row.Cells["SubCategory"].Value;
                         // Adding a subcategory from a subcategory row adds it under the same
@@ -598,6 +600,7 @@ namespace VELTEVIA.BudgetModule
                         toolStripMenuMove.Tag = subCategory;
                         toolStripMenuRename.Tag = subCategory;
                         toolStripMenuAddNoteToCategory.Visible = true;
+                        toolStripMenuDeleteNoteFromCategory.Visible = true;
                         toolStripMenuAddNoteToCategory.Tag = subCategory;
                         toolStripMenuAddNoteToCategory.Text = "Add/Edit note...";
                         if (string.IsNullOrEmpty(subCategory.Note))

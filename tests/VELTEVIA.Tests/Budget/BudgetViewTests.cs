@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -137,6 +138,20 @@ namespace VELTEVIA.Tests.Budget
             Item("toolStripMenuDelete").Tag = food;
             Dialogs.Answer(() => Click("toolStripMenuDelete_Click", null), "OK");
             Assert.Null(Category("Pet Food"));
+        }
+
+        [Fact]
+        public void ACategorysMenuOffersDeleteNoteAfterAMasterRowsMenuOpenedOffItsName()
+        {
+            UltraGridRow groceries = Row("Groceries");
+            ContextMenuStrip menu = Field<ContextMenuStrip>(view, "contextMenuCategories");
+
+            Call(view, "ShowContextMenu", Point.Empty, groceries.ParentRow.Cells.Cast<UltraGridCell>().First(c => c.Column.Key != "MasterCategory"));
+            menu.Close();
+            Call(view, "ShowContextMenu", Point.Empty, groceries.Cells["SubCategory"]);
+            menu.Close();
+
+            Assert.True(Item("toolStripMenuDeleteNoteFromCategory").Available);
         }
 
         [Fact]
