@@ -89,6 +89,10 @@ namespace VELTEVIA.BudgetModule
                         {
                             d = 0;
                         }
+                        catch (FormatException)
+                        {
+                            d = 0;
+                        }
 
                         //if they put a blank value, 
                         if (d == 0 && c.Band.Index != 0)
