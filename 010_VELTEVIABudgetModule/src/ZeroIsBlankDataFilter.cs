@@ -131,7 +131,7 @@ namespace VELTEVIA.BudgetModule
                         if (cellMonth > DateTime.Today.AddDays(ModuleConstants.DaysBeforeNextMonthsBudgetAppears) && !c.Column.Key.Contains("Budgeted"))
                         {
                             args.Handled = true;
-                            return "777";
+                            return String.Empty;
                         }
 
 
