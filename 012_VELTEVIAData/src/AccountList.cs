@@ -266,11 +266,16 @@ namespace VELTEVIA.Data {
 		/// <param name="sourceList">Accounts sorted in the order you would like</param>
 		public void ReorderAccounts(List<Account> sourceList) {
 			//We'll do this the easy way.
+			List<Account> oldItems = new List<Account>(this.Items);
 			this.Items.Clear();
 			foreach (Account a in sourceList) {
 				this.Items.Add(a);
 			}
+			foreach (Account a in oldItems) {
+				if (!sourceList.Contains(a)) this.Items.Add(a);
+			}
 			this.RemoveSortCore();//This should set it to sortedByColoum=-1
+			this.ResetBindings();
 		}
 		public Account[] GetHiddenAccounts() {
 			List<Account> hiddenAccounts = new List<Account>();
