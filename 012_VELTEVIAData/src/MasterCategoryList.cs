@@ -206,7 +206,7 @@ namespace VELTEVIA.Data {
             MasterCategoryList cloned = new MasterCategoryList(parentPackage);
             foreach (MasterCategory category in this) {
 
-                if (IsReservedMasterCategoryName(category.Name)) { continue; } //skip categories like __their name__
+                if (IsReservedMasterCategoryName(category.Name) || category.Name == s_incomeMasterCategory.Name) { continue; } //skip categories like __their name__
                 if (category.Type == CategoryType.Undefined) { continue; }
                 cloned.Add((MasterCategory)category.Clone());    
             }
