@@ -77,6 +77,7 @@ namespace VELTEVIA.Data
                 this.FID = matchableTransaction.FID;
                 this.AcctID = matchableTransaction.AcctID;
                 this.Source = matchableTransaction.Source;
+                this.Cleared = matchableTransaction.Cleared;
             }
         }
 
