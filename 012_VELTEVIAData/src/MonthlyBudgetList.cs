@@ -39,7 +39,6 @@ namespace VELTEVIA.Data
         }
         protected override void RemoveItem(int index)
         {
-            base.RemoveItem(index);
             throw new InvalidOperationException("Can't remove months once they have been added");
         }
         /// <summary>
@@ -190,7 +189,14 @@ namespace VELTEVIA.Data
                 while (first.Month < last.Month)
                 {
                     //create any months that don't exist
-                    first = GetOrCreate(first.Month.AddMonths(1));
+                    DateTime nextMonth = first.Month.AddMonths(1);
+                    MonthlyBudget nextBudget = Get(nextMonth);
+                    if (nextBudget == null)
+                    {
+                        nextBudget = new MonthlyBudget(parentPackage, nextMonth);
+                        this.Insert(this.IndexOf(first) + 1, nextBudget);
+                    }
+                    first = nextBudget;
                 }
             }
         }
