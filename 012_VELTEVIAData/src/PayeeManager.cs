@@ -472,7 +472,7 @@ namespace VELTEVIA.Data {
             Debug.Assert(deltaCount <= 0 || (oldPayeeIndex != -1), "There should have been a old payee");
 
             //Handle the RuleSetManager - getting rid of the old rule set
-            if (oldPayeeIndex == newPayeeIndex) {
+            if (oldPayeeIndex == newPayeeIndex && oldPayeeIndex != -1) {
                 //Q4: rename the one and only transaction
                 AllPayeesSorted[oldPayeeIndex].Name = newPayee;
             } else if (oldPayeeIndex != -1) {
@@ -599,6 +599,10 @@ namespace VELTEVIA.Data {
                     break;
                 case ListChangedType.ItemChanged:
                 //Is it an enhanced version?
+                    if (e.PropertyDescriptor == null) {
+                        RefreshAccountsList();
+                        break;
+                    }
                     if (e.PropertyDescriptor.Name != "Name") return;
                     Account changedAccount = package.Accounts[e.NewIndex];
 
