@@ -205,7 +205,12 @@ namespace VELTEVIA.Data
 
         public object Clone()
         {
-            SubCategory clone = new SubCategory(Name, ParentCategory);
+            SubCategory clone;
+            InflowSubCategory inflow = this as InflowSubCategory;
+            if (inflow != null)
+                clone = new InflowSubCategory(Name, ParentCategory, inflow.MonthOffset);
+            else
+                clone = new SubCategory(Name, ParentCategory);
             // SerializationName is copied through its getter, so a clone whose original had no
             // explicit value ends up holding the FullName as fixed at that moment.
             clone.Note = Note;
