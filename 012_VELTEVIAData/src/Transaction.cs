@@ -89,7 +89,7 @@ namespace VELTEVIA.Data
 
                     AssignAndFireRef(ref m_matchedTransactions, value, PropertyChangedNames.MatchedTransactions);
 
-                    if (m_matchedTransactions != null)
+                    if (m_matchedTransactions != null && m_matchedTransactions != FakeEmptyMatchedTransactions)
                         m_matchedTransactions.ListChanged += new ListChangedEventHandler(m_matchedTransactions_ListChanged);
                 }
             }
@@ -532,15 +532,15 @@ namespace VELTEVIA.Data
                 // occurrence on startDate itself is counted.
                 while (startDate <= nextOccurrence)
                 {
-                    nextOccurrence = GetPreviousOccurrence(Frequency, nextOccurrence, twiceAMonthStartDay);
+                    nextOccurrence = GetPreviousOccurrence(frequency, nextOccurrence, twiceAMonthStartDay);
                 }
-                nextOccurrence = GetNextOccurrence(Frequency, nextOccurrence, twiceAMonthStartDay);
+                nextOccurrence = GetNextOccurrence(frequency, nextOccurrence, twiceAMonthStartDay);
             }
             else
             {
                 while (startDate > nextOccurrence)
                 {
-                    nextOccurrence = GetNextOccurrence(Frequency, nextOccurrence, twiceAMonthStartDay);
+                    nextOccurrence = GetNextOccurrence(frequency, nextOccurrence, twiceAMonthStartDay);
                 }
             }
             //Then run until we hit the max
