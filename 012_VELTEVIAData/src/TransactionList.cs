@@ -350,7 +350,7 @@ namespace VELTEVIA.Data
 							amount);
 
 						taskDialog.Content = string.Format("An imported transaction was found in account \"{0}\" that appears to match " +
-							"the other side of this transfer:\n\n" + header + content, matchingTransaction.Account.Name);
+							"the other side of this transfer:\n\n{1}{2}", matchingTransaction.Account.Name, header, content);
 						TaskDialogCommandLink commandLink = new TaskDialogCommandLink("UseTransaction", "Use this existing imported transaction",
 							"Uses this existing transaction as the other side of the transfer instead of creating a new transaction.");
 						commandLink.Default = true;
