@@ -280,10 +280,9 @@ namespace VELTEVIA.DataAccess.ExcelModule
                     transaction = new Transaction(package, package.Accounts.Unassigned);
                     transaction.Date = DateTime.Parse(dateCell.FormattedValue());
 
-                    if (categoryCell != null)
+                    if (categoryCell != null && categoryCell.Value != null)
                     {
-                        // categoryCell.Value is not null-checked. An empty category cell throws
-                        // here and fails the whole load, because this method has no catch.
+                        // An empty category cell falls through to the Unknown category below.
                         string subcategoryName = CategoryNameUtilities.MakeNameValid(categoryCell.Value.ToString());
 
                         // Rows categorised "Employment" go to the primary income subcategory
