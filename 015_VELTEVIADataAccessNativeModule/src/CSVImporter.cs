@@ -215,7 +215,7 @@ namespace VELTEVIA.DataAccess.NativeModule
                         }
                         catch (Exception )
                         {
-                            //ignore
+                            throw new ArgumentException(string.Format("The outflow on row {0} is not a valid amount: '{1}'", rowCount, dr["outflow"] as string));
                         }
                     }
                     if (t.Outflow == 0 && headerTable.Columns.Contains("inflow"))
@@ -231,7 +231,7 @@ namespace VELTEVIA.DataAccess.NativeModule
                         }
                         catch (Exception )
                         {
-                            //ignore
+                            throw new ArgumentException(string.Format("The inflow on row {0} is not a valid amount: '{1}'", rowCount, dr["inflow"] as string));
                         }
                     }
 

@@ -89,5 +89,18 @@ namespace VELTEVIA.Tests.DataAccess
             Dialogs.Answer(() => importer.Load(package, Sample("statement.csv")), "buttonOK", "OK");
             AssertImported(package);
         }
+
+        [Fact]
+        public void ACsvRowWhoseAmountIsNotANumberStopsTheImportAndTellsWhy()
+        {
+            DataPackage package = BudgetWithARuleAndAnEnteredTransaction();
+            string file = Path.Combine(Budgets.TempDirectory(), "statement.csv");
+            File.WriteAllText(file, "Date,Payee,Outflow\r\n03/25/2026,GROCER #12,45.1O\r\n");
+
+            var shown = Dialogs.Answer(() => Budgets.Native<ITransactionImporter>("CSVImporter").Load(package, file), "buttonOK", "ShowError", "OK");
+
+            Assert.Contains("The outflow on row 1 is not a valid amount: '45.1O'", shown.Last());
+            Assert.DoesNotContain(package.Transactions, t => t.Source == TransactionSource.Imported);
+        }
     }
 }

@@ -56,8 +56,13 @@ namespace VELTEVIA.Tests.Helpers
                 if (button == null)
                 {
                     shown.Add("no button " + answer);
-                    dialog.Close();
-                    return;
+                    if (!(dialog is InternalTaskDialog))
+                    {
+                        dialog.Close();
+                        return;
+                    }
+                    // A task dialog that is not cancelable refuses a close: its default button answers it.
+                    button = (Button)dialog.AcceptButton;
                 }
                 // Clicked after this tick returns, so a dialog the click opens gets its own tick.
                 dialog.BeginInvoke((Action)button.PerformClick);
