@@ -647,7 +647,7 @@ namespace VELTEVIA.DataAccess.NativeModule
                     subTransaction.Category = subCategory;
 
                     //Only look it up if it's not a matched transaction.
-                    if (!isMatched)
+                    if (!isMatched && origSubTransaction.TransferKey != null)
                     {
                         ManageTransferKey(package.Transactions, origSubTransaction.TransferKey, subTransaction, version);
                     }
