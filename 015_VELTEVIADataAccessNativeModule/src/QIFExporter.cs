@@ -75,6 +75,10 @@ namespace VELTEVIA.DataAccess.NativeModule
                     }
                 }
             }
+            else
+            {
+                return;
+            }
             //Display QIF generation summary
             string message = "Each account was exported as a separate QIF file:\n";
             foreach (string fileWritten in filesToWrite)
@@ -126,7 +130,7 @@ namespace VELTEVIA.DataAccess.NativeModule
                 {
                     amount = t.Inflow;
                 }
-                writer.WriteLine("T" + CurrencyUtilities.GetNumberStringWithoutSymbol(amount));
+                writer.WriteLine("T" + amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 writer.WriteLine("P" + t.Payee);
                 writer.WriteLine("M" + t.Memo);
                 if( t.Cleared == ClearedStatus.Cleared )
@@ -154,20 +158,18 @@ namespace VELTEVIA.DataAccess.NativeModule
                     {
                         writer.WriteLine("S" + (subt.Category != null ? subt.Category.FullName : ""));
                         writer.WriteLine("E" + subt.Memo);
-                        // The parent's outflow decides the sign for every split. A split with an
-                        // inflow under an outflow parent is written as the negated value of its
-                        // Outflow.
+                        // The parent's outflow decides the sign for every split. Under an outflow
+                        // parent a split is written as its inflow minus its outflow.
                         if (t.Outflow != 0)
                         {
-                            amount = -subt.Outflow;
+                            amount = subt.Inflow - subt.Outflow;
                         }
                         else
                         {
                             amount = subt.Inflow;
                         }
-                        // Split amounts use decimal.ToString, which formats with the current
-                        // culture, while the parent amount goes through CurrencyUtilities.
-                        writer.WriteLine("$" + amount.ToString());
+                        // Split amounts, like the parent amount, use the invariant culture.
+                        writer.WriteLine("$" + amount.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                 }
                 writer.WriteLine("^");

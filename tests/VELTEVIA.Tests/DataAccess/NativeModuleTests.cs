@@ -78,7 +78,8 @@ namespace VELTEVIA.Tests.DataAccess
         public void ExportWritesTransactionsAndBudgetAsCsvAndEachAccountAsQif()
         {
             PackageManager manager = Budgets.FromScratch(Budgets.Settings());
-            Budgets.Sample(manager);
+            Transaction mart = Budgets.Sample(manager).Transactions.Single(t => t.Payee == "Mart");
+            mart.SubTransactions.Add(new SubTransaction(mart) { Memo = "returned bag", Inflow = 5.25m });
             string directory = Budgets.TempDirectory();
 
             Dialogs.Answer(() => manager.Export(Budgets.Native<IDataAccessor>("CSVExporter"), Path.Combine(directory, "budget.csv")), "Ok");
@@ -90,6 +91,7 @@ namespace VELTEVIA.Tests.DataAccess
             Assert.Contains(File.ReadAllLines(Path.Combine(directory, "budget-Budget.csv")), l => l.Contains("Groceries") && l.Contains("400.00"));
             string checkingQif = File.ReadAllText(Path.Combine(directory, "budget-Checking.qif"));
             Assert.Contains("PGrocer", checkingQif);
+            Assert.Contains("Ereturned bag" + Environment.NewLine + "$5.25" + Environment.NewLine, checkingQif);
             Assert.True(File.Exists(Path.Combine(directory, "budget-Savings.qif")));
         }
 
