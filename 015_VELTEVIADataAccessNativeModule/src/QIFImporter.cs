@@ -815,7 +815,7 @@ namespace VELTEVIA.DataAccess.NativeModule
 
             if (sClean == String.Empty) return 0;
 
-            return decimal.Parse(sClean, NumberStyles.Currency);
+            return decimal.Parse(sClean, NumberStyles.Currency, CultureInfo.InvariantCulture);
         }
         private static DateTime? ParseDateEx(string sDate, QIFDateSequence dateSequence, string mySep)
         {
