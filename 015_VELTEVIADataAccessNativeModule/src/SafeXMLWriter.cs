@@ -17,7 +17,7 @@ namespace VELTEVIA.DataAccess.NativeModule
 		{
 			// Keeps tab, line feed, carriage return and the listed character ranges, and deletes
 			// everything else rather than escaping it.
-			string regex = @"[^\u0009\u000A\u000D\u0020-\uD7FF\uE000-\uFFFD\u10000-\u10FFFF]";
+			string regex = @"[\uD800-\uDBFF](?![\uDC00-\uDFFF])|(?<![\uD800-\uDBFF])[\uDC00-\uDFFF]|[^\u0009\u000A\u000D\u0020-\uD7FF\uD800-\uDFFF\uE000-\uFFFD]";
 			return Regex.Replace(text, regex, "");
 		}
 

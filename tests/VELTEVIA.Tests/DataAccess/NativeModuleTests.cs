@@ -29,7 +29,7 @@ namespace VELTEVIA.Tests.DataAccess
         {
             var settings = Budgets.Settings();
             PackageManager manager = Budgets.FromScratch(settings);
-            Budgets.Sample(manager);
+            Budgets.Sample(manager).Transactions.Single(t => t.Payee == "Grocer").Memo = "weekly shop \U0001F6D2";
             var accessor = Budgets.Native<IDataAccessor>("NativeAccessor1_0");
             string file = Path.Combine(Budgets.TempDirectory(), "budget.veltevia");
 
@@ -41,6 +41,7 @@ namespace VELTEVIA.Tests.DataAccess
             Transaction grocer = loaded.Transactions.Single(t => t.Payee == "Grocer");
             Assert.Equal(52.25m, grocer.Outflow);
             Assert.Equal("Groceries", grocer.Category.Name);
+            Assert.Equal("weekly shop \U0001F6D2", grocer.Memo);
             Transaction mart = loaded.Transactions.Single(t => t.Payee == "Mart");
             Assert.Equal(new[] { 60m, 20m, 20m }, mart.SubTransactions.Cast<SubTransaction>().Select(s => s.Outflow));
             SubTransaction transferPart = mart.SubTransactions.Cast<SubTransaction>().Single(s => s.TargetAccount != null);
