@@ -98,8 +98,8 @@ namespace VELTEVIA.FileManagementModule
                     this.currentPackageManager = value;
                     if (this.currentPackageManager != null)
                         this.currentPackageManager.PropertyChanged += CurrentPackageManager_PropertyChanged;
-                    // Needs a non-null manager, because RefreshTitle reads IsDirty without a null
-                    // check.
+                    // Refreshes the title and the last opened file for the new manager, which may
+                    // be null.
                     RefreshTitle();
                     RefreshLastLoadedFile();
                 }
@@ -179,7 +179,7 @@ namespace VELTEVIA.FileManagementModule
         {
             string are = this.GetFriendlyBudgetName();
             // A trailing "*" marks unsaved changes, for example "MyBudget*".
-            if (this.currentPackageManager.IsDirty)
+            if (this.currentPackageManager != null && this.currentPackageManager.IsDirty)
             {
                 are = are + "*";
             }
