@@ -198,8 +198,8 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                     {
                         // On shift-tab from the first row's first editable column (or from the row
                         // itself), focus goes to the previous control instead of wrapping inside
-                        // the grid. This code assumes ActiveRow is non-null.
-                        if (renamingRulesGrid.ActiveRow.Index == 0 &&
+                        // the grid. A missing active row is ignored.
+                        if (renamingRulesGrid.ActiveRow != null && renamingRulesGrid.ActiveRow.Index == 0 &&
                             (renamingRulesGrid.ActiveCell == null || (renamingRulesGrid.ActiveCell != null && renamingRulesGrid.ActiveCell.Column.Key == "StringOperator")))
                         {
                             //make sure that they can't backtab out of the second to first column
@@ -481,9 +481,9 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
                     if (e.Shift)
                     {
                         // Shift-tab from the first row's Category cell sends focus back to the
-                        // payee grid instead of cycling inside the sample transaction. This code
-                        // assumes ActiveRow is non-null.
-                        if (transactionGrid.ActiveRow.Index == 0 && (transactionGrid.ActiveCell == null || (transactionGrid.ActiveCell != null && transactionGrid.ActiveCell.Column.Key == "Category")))
+                        // payee grid instead of cycling inside the sample transaction. A missing
+                        // active row is ignored.
+                        if (transactionGrid.ActiveRow != null && transactionGrid.ActiveRow.Index == 0 && (transactionGrid.ActiveCell == null || (transactionGrid.ActiveCell != null && transactionGrid.ActiveCell.Column.Key == "Category")))
                         {
                             //make sure that they can't backtab out of the first to first column
                             this.payeeGrid.Focus();
