@@ -28,7 +28,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register
             {
                 UltraGridRow clickedRow = SelectAndGetRowOnRightMouseClick(payeeGrid, controlPoint);
 
-                if (clickedRow != null)
+                if (clickedRow != null && clickedRow.ListObject is Payee)
                 {
                     Payee payee = clickedRow.ListObject as Payee;
                     // The clicked payee is stored on the menu item so the rename handler can find
