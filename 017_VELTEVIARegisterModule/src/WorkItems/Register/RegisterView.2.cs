@@ -178,7 +178,7 @@ namespace VELTEVIA.RegisterModule.WorkItems.Register {
 
 
 
-            foreach (UltraGridRow row in this.ultraGrid1.Selected.Rows)
+            foreach (UltraGridRow row in this.ultraGrid1.SelectedAndActiveRowsInBand(0))
             {
                 Transaction transaction = row.ListObject as Transaction;
                 if (transaction != null)
