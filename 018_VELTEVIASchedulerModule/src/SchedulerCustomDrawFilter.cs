@@ -138,7 +138,7 @@ namespace VELTEVIA.SchedulerModule
 				{
 					currentEmptyRowColor = primaryColor;
 				}
-				else
+				else if (currentEmptyRowColor == primaryColor)
 				{
 					currentEmptyRowColor = alternateColor;
 				}
