@@ -479,6 +479,7 @@ namespace VELTEVIA.SchedulerModule.WorkItems.TransactionEdit
             {
                 // The presenter is created in the constructor and owned by this view, so it is
                 // disposed here.
+                transaction.PropertyChanged -= transaction_PropertyChanged;
                 if (presenter != null)
                     presenter.Dispose();
                 if (components != null)
