@@ -188,7 +188,6 @@ namespace VELTEVIA.BudgetModule
                             {
                                 if (activeCell.Column.Key == "SubCategory")
                                 {
-                                    //Issue #94.  Use as instead of cast
                                     SubCategory subCategory = activeCell.Value as SubCategory;
                                     DeleteSubCategory(subCategory, true);
 
@@ -216,7 +215,6 @@ namespace VELTEVIA.BudgetModule
                     {
                         if (this.ultraGrid1.ActiveRow.Band.Index == 1)
                         {
-                            //Issue #94.  Use as instead of cast
                             MasterCategory masterCategory = this.ultraGrid1.ActiveRow.Cells["MasterCategory"].Value as MasterCategory;
                             DeleteMasterCategory(masterCategory, true);
                             e.Handled = true;
@@ -266,7 +264,6 @@ namespace VELTEVIA.BudgetModule
                 // When the first or last child is deleted, the search moves inward from that end:
                 // forward from the first, backward from the last.
                 SiblingRow siblingWhichChildRow = SiblingRow.Next;
-                //Issue #63
                 if (whichChildRow == ChildRow.Last)
                     siblingWhichChildRow = SiblingRow.Previous;
                 childRow = GetNonDeletedSiblingRow(childRow, siblingWhichChildRow);
@@ -384,7 +381,7 @@ namespace VELTEVIA.BudgetModule
                 switch (childColumn.Key)
                 {
                     case "TotalNegativeBalance":
-                    case "SubCategories": //Issue #88
+                    case "SubCategories":
                         continue;
                     case "MasterCategory":
                         topLevelColumn1 = parentBand.Columns["CurrentDateLabel"];
@@ -403,7 +400,6 @@ namespace VELTEVIA.BudgetModule
                 }
 
                 int childColumnWidth;
-                // Issue #118
                 if (topLevelColumn1.Key == "CurrentDateLabel")
                 {
                     // Resize this to be a little bigger for the + buttons
@@ -411,7 +407,7 @@ namespace VELTEVIA.BudgetModule
                 }
                 else
                 {
-                    // Issue #147 - I believe the problem with hiding hidden columns is that the totals band is relying upon child columns that may not exist.
+                    // I believe the problem with hiding hidden columns is that the totals band is relying upon child columns that may not exist.
                     childColumnWidth = childColumn.Hidden ? 0 : childColumn.CellSizeResolved.Width;
 
                     // The last character of the child key picks the group total: a key ending in
@@ -663,7 +659,6 @@ namespace VELTEVIA.BudgetModule
 
         private void SetPriorBalanceColumnsVisiblity(bool show)
         {
-            //Issue #156
             this.ultraGrid1.DisplayLayout.Bands[0].Columns["TotalPriorBalance"].Hidden = !show;
             this.ultraGrid1.DisplayLayout.Bands[0].Columns["PriorBalanceLabel"].Hidden = !show;
             this.ultraGrid1.DisplayLayout.Bands[1].Columns["TotalPriorBalance"].Hidden = !show;
