@@ -177,13 +177,13 @@ namespace VELTEVIA.FileManagementModule
         }
         private void RefreshTitle()
         {
-            string are = this.GetFriendlyBudgetName();
+            string title = this.GetFriendlyBudgetName();
             // A trailing "*" marks unsaved changes, for example "MyBudget*".
             if (this.currentPackageManager != null && this.currentPackageManager.IsDirty)
             {
-                are = are + "*";
+                title = title + "*";
             }
-            this.OnTitleUpdate(are);
+            this.OnTitleUpdate(title);
         }
         private void OnTitleUpdate(string title)
         {
