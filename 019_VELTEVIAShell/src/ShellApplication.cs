@@ -927,7 +927,7 @@ namespace VELTEVIA.Shell
 									owner = Instance.Shell;
 								}
 
-								StringBuilder fontPathSB = new StringBuilder(260);
+								StringBuilder fontPathSB = new StringBuilder();
 								Pelberia.Utilities.Win32.Shell32.SHGetFolderPath(IntPtr.Zero, (int)Pelberia.Utilities.Win32.Enums.CSIDL.CSIDL_FONTS, IntPtr.Zero, 0, fontPathSB);
 								TaskDialog.Show(owner, String.Format("Font '{0}' is corrupt on your machine.", fontName),
 									String.Format("This is easily fixed. After you click OK, the fonts folder will be displayed.  Simply delete the font referenced above. ", fontPathSB) +
