@@ -351,7 +351,12 @@ namespace nsoftware.core
 				throw new ibo11bp(202, ibo11n.a("SignOnInfo index out of range."));
 			}
 			ibo11g output = new ibo11g();
-			ibo11b1.a(messageSets, ibo11n.a("SIGNONINFO"), output);
+			ibo11g path = new ibo11g();
+			path.a(ibo11n.a("/SignOnInfoList/["));
+			path.c(index);
+			path.e(ibo11n.a("]"));
+			signOnInfos.j(path.c());
+			ibo11b1.a(signOnInfos, ibo11n.a("SIGNONINFO"), output);
 			ibo11n result = output.c();
 			return result;
 		}
