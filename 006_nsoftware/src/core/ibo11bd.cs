@@ -16,6 +16,8 @@ namespace nsoftware.core
         private int millisecond = 0;
         private bool isMorning = true;
         private int utcOffsetHours = 0;
+        private int utcOffsetMinutes = 0;
+        private bool utcOffsetGiven = false;
         private static ibo11n[] timeZoneNames = {
             ibo11n.a("IDLW"),
             ibo11n.a("NT"),
@@ -114,6 +116,7 @@ namespace nsoftware.core
                 this.SetFrom(dateTime);
             }
             utcOffsetHours = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime).Hours;
+            utcOffsetMinutes = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime).Minutes;
         }
         
         private void SetFrom(System.DateTime dateTime)
@@ -173,11 +176,14 @@ namespace nsoftware.core
         public void b(int value)
         {
             utcOffsetHours = value;
+            utcOffsetMinutes = 0;
+            utcOffsetGiven = true;
         }
         
         public ibo11n a()
         {
-            ibo11n result = timeZoneNames[utcOffsetHours + 12];
+            // Zones off the whole hours of the table (-12 to +12) have no name.
+            ibo11n result = utcOffsetMinutes == 0 && utcOffsetHours >= -12 && utcOffsetHours <= 12 ? timeZoneNames[utcOffsetHours + 12] : ibo11n.a("");
             return result;
         }
         
@@ -243,7 +249,7 @@ namespace nsoftware.core
                         this.AppendNumber(output, offset, Min(count, 2), '0', false);
                         if (count > 2)
                         {
-                            output.e(ibo11n.a("00"));
+                            this.AppendNumber(output, System.Math.Abs(utcOffsetMinutes), 2, '0', false);
                         }
                         break;
                     }
@@ -378,11 +384,12 @@ namespace nsoftware.core
         {
             System.TimeZone zone = System.TimeZone.CurrentTimeZone;
             System.DateTime universal = new System.DateTime(year, month, day, hour, minute, second, millisecond);
-            universal = universal.AddHours((double) (-utcOffsetHours));
-            if (zone.IsDaylightSavingTime(universal))
+            // A time without an offset of its own is already local time, in its own season.
+            if (!utcOffsetGiven)
             {
-                universal = universal.AddHours(1.0d);
+                return universal;
             }
+            universal = universal.AddHours((double) (-utcOffsetHours));
             System.DateTime result = zone.ToLocalTime(universal);
             return result;
         }

@@ -66,6 +66,69 @@ namespace VELTEVIA.Tests.DataAccess
         }
 
         [Fact]
+        public void APostingTimeIsReadAsTheLocalTimeItStandsForInEitherSeasonAndInAHalfHourZone()
+        {
+            // 23:00 at the bank's stated offset, in New York's summer time.
+            Assert.Equal(new DateTime(2026, 7, 15, 23, 0, 0), PostedIn("America/New_York", "20260715230000[-4:EDT]"));
+            // A day alone is that day's midnight, in winter as in summer, whatever today's season.
+            Assert.Equal(new DateTime(2026, 1, 15), PostedIn("America/New_York", "20260115"));
+            Assert.Equal(new DateTime(2026, 7, 15), PostedIn("America/New_York", "20260715"));
+            Assert.Equal(new DateTime(2026, 11, 5, 23, 30, 0), PostedIn("Asia/Kolkata", "20261105233000"));
+        }
+
+        /// <summary>A posting date as the bank statement's core hands it on (DateTime.Parse, as the importer reads it), with the machine in a time zone.</summary>
+        static DateTime PostedIn(string zone, string posted)
+        {
+            FieldInfo machineZone = typeof(TimeZone).GetField("currentTimeZone", BindingFlags.Static | BindingFlags.NonPublic);
+            object machine = machineZone.GetValue(null);
+            try
+            {
+                machineZone.SetValue(null, new ZoneOfTheMachine(TimeZoneInfo.FindSystemTimeZoneById(zone)));
+                object statement = Activator.CreateInstance(typeof(nsoftware.IBizOFX.Bankstatement).Assembly.GetType("nsoftware.core.ibo11h"), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { null, null }, null);
+                return DateTime.Parse(Parser(statement, "i", (ibo11n)posted).ToString());
+            }
+            finally
+            {
+                machineZone.SetValue(null, machine);
+            }
+        }
+
+        /// <summary>The zone TimeZone.CurrentTimeZone answers with, as a named zone.</summary>
+        class ZoneOfTheMachine : TimeZone
+        {
+            readonly TimeZoneInfo zone;
+
+            public ZoneOfTheMachine(TimeZoneInfo zone)
+            {
+                this.zone = zone;
+            }
+
+            public override string StandardName { get { return zone.StandardName; } }
+
+            public override string DaylightName { get { return zone.DaylightName; } }
+
+            public override System.Globalization.DaylightTime GetDaylightChanges(int year)
+            {
+                throw new NotSupportedException();
+            }
+
+            public override TimeSpan GetUtcOffset(DateTime time)
+            {
+                return zone.GetUtcOffset(time);
+            }
+
+            public override bool IsDaylightSavingTime(DateTime time)
+            {
+                return zone.IsDaylightSavingTime(time);
+            }
+
+            public override DateTime ToLocalTime(DateTime time)
+            {
+                return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(time, DateTimeKind.Utc), zone);
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNotOfxIsRefusedWithTheProgramsMessage()
         {
             DataPackage package = Budgets.FromScratch(Budgets.Settings()).Package;
