@@ -413,8 +413,9 @@ internal partial class ibo11bz : ibo11j {
         }
     }
     /// <summary>
-    /// Writes are queued, not sent, while earlier encrypted output is still draining or the
-    /// handshake is running, which keeps records in order.
+    /// Writes are queued behind the pending output, not sent, while earlier encrypted output is
+    /// still draining or the handshake is running, which keeps records in order; the drain sends
+    /// them and then completes the write.
     /// </summary>
     public override IAsyncResult ay(byte[] buffer, int offset, int size, System.Net.Sockets.SocketFlags flags, AsyncCallback callback, object state) {
         IAsyncResult result;
@@ -422,6 +423,13 @@ internal partial class ibo11bz : ibo11j {
         System.Threading.Monitor.Enter(syncRoot = this.l);
         try {
             if ((this.ag < this.ah || this.jn)) {
+                byte[] pending = new byte[this.ah + size];
+                if (this.ah > 0) {
+                    System.Array.Copy(this.aa, 0, pending, 0, this.ah);
+                }
+                System.Array.Copy(buffer, offset, pending, this.ah, size);
+                this.aa = pending;
+                this.ah += size;
                 this.s = callback;
                 this.u = new ibo11a5(state);
                 result = this.u;
