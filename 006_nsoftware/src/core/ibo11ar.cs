@@ -351,11 +351,8 @@ namespace nsoftware.core
 				throw new ibo11bp(202, ibo11n.a("SignOnInfo index out of range."));
 			}
 			ibo11g output = new ibo11g();
-			ibo11g path = new ibo11g();
-			path.a(ibo11n.a("/SignOnInfoList/["));
-			path.c(index);
-			path.e(ibo11n.a("]"));
-			signOnInfos.j(path.c());
+			signOnInfos.j(ibo11n.a("/SignOnInfoList"));
+			ibo11b1.a(signOnInfos, index);
 			ibo11b1.a(signOnInfos, ibo11n.a("SIGNONINFO"), output);
 			ibo11n result = output.c();
 			return result;
