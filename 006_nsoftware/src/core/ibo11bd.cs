@@ -115,8 +115,9 @@ namespace nsoftware.core
             {
                 this.SetFrom(dateTime);
             }
-            utcOffsetHours = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime).Hours;
-            utcOffsetMinutes = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime).Minutes;
+            System.TimeSpan utcOffset = System.TimeZone.CurrentTimeZone.GetUtcOffset(dateTime);
+            utcOffsetHours = utcOffset.Hours;
+            utcOffsetMinutes = utcOffset.Minutes;
         }
         
         private void SetFrom(System.DateTime dateTime)
